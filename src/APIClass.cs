@@ -15,6 +15,7 @@ using System.Runtime.InteropServices.ComTypes;
 public class APIClass : MonoBehaviour
 {
 	public static APIClass _Inst;
+	public static string serverIp = "https://api.example:4001/api/v2", dailyRewardCount = "/user/dailyRewardCount";
 	public GameObject GlobaldataHnadler, InterNetIssueImage, TermsAndServices,Servermaintenance, AppVersion;
 	int criticalVersion = 0, currentVersion = 0;
 

@@ -56,7 +56,7 @@ public class DustBinArena03 : MonoBehaviour
         dustBin.SetActive(true);
         dustBinText.text = "-" + goldLoss.ToString();
         dustBinTextAnim.enabled = true;
-        GUIScript.instance.earnedLevelMoney(goldLoss, 0, 0);
+        GUIScript.instance.earnedLevelMoney(goldLoss, 0, 0, true);
         SoundScript._instance.playMe(SoundManager03Script.instance.dustbin);
 
         yield return new WaitForSeconds(1.9f);

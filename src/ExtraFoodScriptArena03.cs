@@ -310,7 +310,7 @@ public class ExtraFoodScriptArena03 : MonoBehaviour
                 switch (this.gameObject.name)
                 {
                     case "ButterServingSpoon":
-                        if (foodTriggerScript.myMainFood == OnTriggerOtherObjectArena03.MainFoodItem.Main_Food)
+                        if (foodTriggerScript.myMainFood == OnTriggerOtherObjectArena03.mainFoodInGroup.none)
                         {
                             for (int i = 0; i < Arena03GameManager.instance.FoodOnTable.Length; i++)
                             {
@@ -328,7 +328,7 @@ public class ExtraFoodScriptArena03 : MonoBehaviour
                         break;
 
                     case "VanillaServingSpoon":
-                        if (foodTriggerScript.myMainFood == OnTriggerOtherObjectArena03.MainFoodItem.Main_Food)
+                        if (foodTriggerScript.myMainFood == OnTriggerOtherObjectArena03.mainFoodInGroup.none)
                         {
                             for (int i = 0; i < Arena03GameManager.instance.FoodOnTable.Length; i++)
                             {
@@ -346,7 +346,7 @@ public class ExtraFoodScriptArena03 : MonoBehaviour
                         break;
 
                     case "ChocolateServingSpoon":
-                        if (foodTriggerScript.myMainFood == OnTriggerOtherObjectArena03.MainFoodItem.Main_Food)
+                        if (foodTriggerScript.myMainFood == OnTriggerOtherObjectArena03.mainFoodInGroup.none)
                         {
                             for (int i = 0; i < Arena03GameManager.instance.FoodOnTable.Length; i++)
                             {

@@ -1435,22 +1435,22 @@ public class FoodCourtManager : MonoBehaviour
                 {
                     if (i < 9)
                     {
-                        GlobalDataHandler.instance.setUpgradeStatus("5-IceCreamFoodUpgrades-" + i, 0);
+                        GlobalDataHandler.instance.setUpgradeStatus("5-IceCreamFoodUpgrades-" + i, 0, true);
                     }
                     else
                     {
-                        GlobalDataHandler.instance.setUpgradeStatus("5-IceCreamFoodUpgrades-" + i, 1);
+                        GlobalDataHandler.instance.setUpgradeStatus("5-IceCreamFoodUpgrades-" + i, 1, true);
                     }
                 }
                 for (int i = 0; i < 7; i++)
                 {
-                    GlobalDataHandler.instance.setUpgradeStatus("5-IceCreamKitchenUpgrades-" + i, 0);
+                    GlobalDataHandler.instance.setUpgradeStatus("5-IceCreamKitchenUpgrades-" + i, 0, true);
                 }
                 for (int i = 0; i < 15; i++)
                 {
                     if (i < 15)
                     {
-                        GlobalDataHandler.instance.setUpgradeStatus("5-IceCreamInteriorUpgrades-" + i, 0);
+                        GlobalDataHandler.instance.setUpgradeStatus("5-IceCreamInteriorUpgrades-" + i, 0, true);
                     }
                 }
                 AnalyticsTracker.instance.AnalyticsArenaUnlockCustomEvents("Frozen Dessert");
@@ -1467,25 +1467,25 @@ public class FoodCourtManager : MonoBehaviour
                 {
                     if (i < 9)
                     {
-                        GlobalDataHandler.instance.setUpgradeStatus("3-BakeryFoodUpgrades-" + i, 0);
+                        GlobalDataHandler.instance.setUpgradeStatus("3-BakeryFoodUpgrades-" + i, 0, true);
                     }
                     else
                     {
-                        GlobalDataHandler.instance.setUpgradeStatus("3-BakeryFoodUpgrades-" + i, 1);
+                        GlobalDataHandler.instance.setUpgradeStatus("3-BakeryFoodUpgrades-" + i, 1, true);
                     }
                 }
                 for (int i = 0; i < 7; i++)
                 {
                     if (i < 4)
                     {
-                        GlobalDataHandler.instance.setUpgradeStatus("3-BakeryKitchenUpgrades-" + i, 0);
+                        GlobalDataHandler.instance.setUpgradeStatus("3-BakeryKitchenUpgrades-" + i, 0, true);
                     }
                 }
                 for (int i = 0; i < 15; i++)
                 {
                     if (i < 14)
                     {
-                        GlobalDataHandler.instance.setUpgradeStatus("3-BakeryInteriorUpgrades-" + i, 0);
+                        GlobalDataHandler.instance.setUpgradeStatus("3-BakeryInteriorUpgrades-" + i, 0, true);
                     }
                 }
                 AnalyticsTracker.instance.AnalyticsArenaUnlockCustomEvents("Frost Cafe");
@@ -1502,20 +1502,20 @@ public class FoodCourtManager : MonoBehaviour
                 {
                     if (i < 10)
                     {
-                        GlobalDataHandler.instance.setUpgradeStatus("4-PizzaFoodUpgrades-" + i, 0);
+                        GlobalDataHandler.instance.setUpgradeStatus("4-PizzaFoodUpgrades-" + i, 0, true);
                     }
                     else
                     {
-                        GlobalDataHandler.instance.setUpgradeStatus("4-PizzaFoodUpgrades-" + i, 1);
+                        GlobalDataHandler.instance.setUpgradeStatus("4-PizzaFoodUpgrades-" + i, 1, true);
                     }
                 }
                 for (int i = 0; i < 5; i++)
                 {
-                    GlobalDataHandler.instance.setUpgradeStatus("4-PizzaKitchenUpgrades-" + i, 0);
+                    GlobalDataHandler.instance.setUpgradeStatus("4-PizzaKitchenUpgrades-" + i, 0, true);
                 }
                 for (int i = 0; i < 13; i++)
                 {
-                    GlobalDataHandler.instance.setUpgradeStatus("4-PizzaInteriorUpgrades-" + i, 0);
+                    GlobalDataHandler.instance.setUpgradeStatus("4-PizzaInteriorUpgrades-" + i, 0, true);
                 }
                 AnalyticsTracker.instance.AnalyticsArenaUnlockCustomEvents("pizzeria");
                 break;
@@ -1531,20 +1531,20 @@ public class FoodCourtManager : MonoBehaviour
                 {
                     if (i < 8)
                     {
-                        GlobalDataHandler.instance.setUpgradeStatus("2-MalibuSeaFoodUpgrades-" + i, 0);
+                        GlobalDataHandler.instance.setUpgradeStatus("2-MalibuSeaFoodUpgrades-" + i, 0, true);
                     }
                     else
                     {
-                        GlobalDataHandler.instance.setUpgradeStatus("2-MalibuSeaFoodUpgrades-" + i, 1);
+                        GlobalDataHandler.instance.setUpgradeStatus("2-MalibuSeaFoodUpgrades-" + i, 1, true);
                     }
                 }
                 for (int i = 0; i < 8; i++)
                 {
-                    GlobalDataHandler.instance.setUpgradeStatus("2-MalibuSeaKitchenUpgrades-" + i, 0);
+                    GlobalDataHandler.instance.setUpgradeStatus("2-MalibuSeaKitchenUpgrades-" + i, 0, true);
                 }
                 for (int i = 0; i < 14; i++)
                 {
-                    GlobalDataHandler.instance.setUpgradeStatus("2-MalibuSeaInteriorUpgrades-" + i, 0);
+                    GlobalDataHandler.instance.setUpgradeStatus("2-MalibuSeaInteriorUpgrades-" + i, 0, true);
                 }
                 AnalyticsTracker.instance.AnalyticsArenaUnlockCustomEvents("seafoodUnlocked");
                 break;

@@ -642,7 +642,7 @@ public class GlobalDataHandler : MonoBehaviour
 	
 	public int getCurrentMoney()
 	{
-		return (int) HashTableDB.getValueForKey(gameStateTable, "gold");
+		return (int) HashTableDB.getValueForKey(gameStateTable, "money");
 	}
 
     /// <summary>
@@ -1116,7 +1116,7 @@ public class GlobalDataHandler : MonoBehaviour
     /// index, so "1-FoodUpgrades-9" is the tenth item of region 1's FoodUpgrades list. The stored
     /// value is returned either way.
     /// </summary>
-    public int setUpgradeStatus(string levelKey, int updateValue, bool updateBool)
+    public int setUpgradeStatus(string levelKey, int updateValue = 0, bool updateBool = false)
     {
         Debug.Log(updateValue + "    ==========  " + levelKey + "      ====   " + updateBool);
         String[] words = levelKey.Split('-');

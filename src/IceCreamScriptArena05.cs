@@ -650,7 +650,7 @@ public class IceCreamScriptArena05 : MonoBehaviour {
 				// Only one plate is highlighted (scaled above 1) at a time. Any earlier highlight
 				// is cleared before the new plate is scaled up.
 				foodTriggerScript = other.GetComponent<OnTriggerOtherObjectArena05> ();
-				if (foodTriggerScript.myMainFood == OnTriggerOtherObjectArena05.mainFoodOnTable.none) {
+				if (foodTriggerScript.myMainFood == OnTriggerOtherObjectArena05.mainFoodInGroup.none) {
 					for(int i=0;i<Arena05GameManager.instance.FoodOnTable.Length;i++){
 						if (Arena05GameManager.instance.FoodOnTable [i].transform.localScale.x > 1) {
 							GamePlayAssistance.scaleDownObject (Arena05GameManager.instance.FoodOnTable [i].transform);
@@ -730,7 +730,7 @@ public class IceCreamScriptArena05 : MonoBehaviour {
 				// Only an empty plate accepts the item. The plate is filled only when it is
 				// highlighted (scale above 1), but this branch returns 1 either way. A plate that
 				// already holds food falls through to 0.
-				if (foodTriggerScript.myMainFood == OnTriggerOtherObjectArena05.mainFoodOnTable.none) {
+				if (foodTriggerScript.myMainFood == OnTriggerOtherObjectArena05.mainFoodInGroup.none) {
 					// The object name selects the plate slot: caramel 0, cherry 1, dates 2.
 					switch (gameObject.name) {
 					case "CaramelIceCream":

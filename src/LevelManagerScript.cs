@@ -223,6 +223,7 @@ public class LevelManagerScript : MonoBehaviour {
 
     }
 
+    public enum FoodUpgradeType { CoconutwaterUpgrade, BunUpgrade, breadUpgrade, OmeletteUpgrade, chickenUpgrade, LettuceUpgrade, TamotoUpgrade, ScallionUpgrade, CornUpgrade }   // arena 1 food slots, "1-FoodUpgrades-N"
 
 
     // Use this for initialization

@@ -869,7 +869,7 @@ public class LobsterCookingScript : MonoBehaviour
                 {
                     foodTriggerScript = other.GetComponent<OnTriggerOtherObject>();
 
-                    if (foodTriggerScript.myMainFood == OnTriggerOtherObject.mainFood.none)
+                    if (foodTriggerScript.myMainFood == OnTriggerOtherObject.mainFoodInGroup.none)
                     {
                         // Any other highlighted plate is shrunk first so that at most one stays
                         // enlarged. That enlarged scale is what triggerObjects checks before
@@ -992,7 +992,7 @@ public class LobsterCookingScript : MonoBehaviour
             #region foodstand
             else if (warmersScript == null && foodTriggerScript != null)
             {
-                if (foodTriggerScript.myMainFood == OnTriggerOtherObject.mainFood.none)
+                if (foodTriggerScript.myMainFood == OnTriggerOtherObject.mainFoodInGroup.none)
                 {
                     switch (gameObject.name)
                     {

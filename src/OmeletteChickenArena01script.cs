@@ -589,7 +589,7 @@ public class OmeletteChickenArena01script : MonoBehaviour{
 				foodTriggerScript = other.GetComponent<OnTriggerOtherObjectArena01> (); 
 				// A plate takes only its matching food. Burnt items never highlight a plate.
 				if ((foodTriggerScript.OmeletteBool && Omelette_Bool) || (foodTriggerScript.ChickenBool && !Omelette_Bool)) {
-					if (foodTriggerScript.myMainFood == OnTriggerOtherObjectArena01.whoIam.none) {
+					if (foodTriggerScript.myMainFood == OnTriggerOtherObjectArena01.mainFoodInGroup.none) {
 						// Any plate that is already enlarged is shrunk first, so only one plate is
 						// highlighted at a time.
 						for (int i = 0; i < Arena01GameManager.instance.FoodOnTable.Length; i++) {
@@ -685,7 +685,7 @@ public class OmeletteChickenArena01script : MonoBehaviour{
 				dustbinScript = null;
 				return 2;
 			}if (warmersScriptSaveData == null && foodTriggerScriptSaveData!=null) {
-				if (foodTriggerScriptSaveData.myMainFood == OnTriggerOtherObjectArena01.whoIam.none) {
+				if (foodTriggerScriptSaveData.myMainFood == OnTriggerOtherObjectArena01.mainFoodInGroup.none) {
 					
 					switch (gameObject.tag) {
 					case "Omelette":

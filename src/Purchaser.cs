@@ -236,7 +236,7 @@ public class Purchaser : MonoBehaviour, IStoreListener
             GlobalDataHandler.instance.setCurrentGold(GlobalDataHandler.instance.getCurrentGold() + 3000);
             FaceBookScript.instance.OnInAppPurchaseSuccess(goldItemPrice[0], ISOCode, levelParameters);
             AnalyticsTracker.instance.AnalyticsInAppPurchaseCustomEvents(CoinPriceText[0].text, ISOCode, goldProductIDConsumable[0]);
-            APIClass._Inst.setInAppPurchase(ISOCode, CoinPriceText[0].text);
+            APIClass._Inst.setInAppPurchase(args.purchasedProduct.definition.id, CoinPriceText[0].text);
         }
         else if (String.Equals(args.purchasedProduct.definition.id, goldProductIDConsumable[1], StringComparison.Ordinal))
         {
@@ -244,7 +244,7 @@ public class Purchaser : MonoBehaviour, IStoreListener
             GlobalDataHandler.instance.setCurrentGold(GlobalDataHandler.instance.getCurrentGold() + 9000);
             FaceBookScript.instance.OnInAppPurchaseSuccess(goldItemPrice[1], ISOCode, levelParameters);
             AnalyticsTracker.instance.AnalyticsInAppPurchaseCustomEvents(CoinPriceText[1].text, ISOCode, goldProductIDConsumable[1]);
-            APIClass._Inst.setInAppPurchase(ISOCode, CoinPriceText[1].text);
+            APIClass._Inst.setInAppPurchase(args.purchasedProduct.definition.id, CoinPriceText[1].text);
         }
         else if (String.Equals(args.purchasedProduct.definition.id, goldProductIDConsumable[2], StringComparison.Ordinal))
         {
@@ -252,7 +252,7 @@ public class Purchaser : MonoBehaviour, IStoreListener
             GlobalDataHandler.instance.setCurrentGold(GlobalDataHandler.instance.getCurrentGold() + 16000);
             FaceBookScript.instance.OnInAppPurchaseSuccess(goldItemPrice[2], ISOCode, levelParameters);
             AnalyticsTracker.instance.AnalyticsInAppPurchaseCustomEvents(CoinPriceText[2].text, ISOCode, goldProductIDConsumable[2]);
-            APIClass._Inst.setInAppPurchase(ISOCode, CoinPriceText[2].text);
+            APIClass._Inst.setInAppPurchase(args.purchasedProduct.definition.id, CoinPriceText[2].text);
         }
         else if (String.Equals(args.purchasedProduct.definition.id, goldProductIDConsumable[3], StringComparison.Ordinal))
         {
@@ -260,7 +260,7 @@ public class Purchaser : MonoBehaviour, IStoreListener
             GlobalDataHandler.instance.setCurrentGold(GlobalDataHandler.instance.getCurrentGold() + 37000);
             FaceBookScript.instance.OnInAppPurchaseSuccess(goldItemPrice[3], ISOCode, levelParameters);
             AnalyticsTracker.instance.AnalyticsInAppPurchaseCustomEvents(CoinPriceText[3].text, ISOCode, goldProductIDConsumable[3]);
-            APIClass._Inst.setInAppPurchase(ISOCode, CoinPriceText[3].text);
+            APIClass._Inst.setInAppPurchase(args.purchasedProduct.definition.id, CoinPriceText[3].text);
         }
         else if (String.Equals(args.purchasedProduct.definition.id, goldProductIDConsumable[4], StringComparison.Ordinal))
         {
@@ -268,7 +268,7 @@ public class Purchaser : MonoBehaviour, IStoreListener
             GlobalDataHandler.instance.setCurrentGold(GlobalDataHandler.instance.getCurrentGold() + 100000);
             FaceBookScript.instance.OnInAppPurchaseSuccess(goldItemPrice[4], ISOCode, levelParameters);
             AnalyticsTracker.instance.AnalyticsInAppPurchaseCustomEvents(CoinPriceText[4].text, ISOCode, goldProductIDConsumable[4]);
-            APIClass._Inst.setInAppPurchase(ISOCode, CoinPriceText[4].text);
+            APIClass._Inst.setInAppPurchase(args.purchasedProduct.definition.id, CoinPriceText[4].text);
         }
         else if (String.Equals(args.purchasedProduct.definition.id, goldProductIDConsumable[5], StringComparison.Ordinal))
         {
@@ -277,7 +277,7 @@ public class Purchaser : MonoBehaviour, IStoreListener
             GlobalDataHandler.instance.setCurrentGems(GlobalDataHandler.instance.getCurrentGem() + 750);
             FaceBookScript.instance.OnInAppPurchaseSuccess(goldItemPrice[5], ISOCode, levelParameters);
             AnalyticsTracker.instance.AnalyticsInAppPurchaseCustomEvents(CoinPriceText[5].text, ISOCode, goldProductIDConsumable[5]);
-            APIClass._Inst.setInAppPurchase(ISOCode, CoinPriceText[5].text);
+            APIClass._Inst.setInAppPurchase(args.purchasedProduct.definition.id, CoinPriceText[5].text);
         }
         else if (String.Equals(args.purchasedProduct.definition.id, goldProductIDConsumable[6], StringComparison.Ordinal))
         {
@@ -285,7 +285,7 @@ public class Purchaser : MonoBehaviour, IStoreListener
             GlobalDataHandler.instance.setCurrentGold(GlobalDataHandler.instance.getCurrentGold() + 1000000);
             FaceBookScript.instance.OnInAppPurchaseSuccess(goldItemPrice[6], ISOCode, levelParameters);
             AnalyticsTracker.instance.AnalyticsInAppPurchaseCustomEvents(CoinPriceText[6].text, ISOCode, goldProductIDConsumable[6]);
-            APIClass._Inst.setInAppPurchase(ISOCode, CoinPriceText[6].text);
+            APIClass._Inst.setInAppPurchase(args.purchasedProduct.definition.id, CoinPriceText[6].text);
         }
         else if (String.Equals(args.purchasedProduct.definition.id, gemProductIDConsumable[0], StringComparison.Ordinal))
         {
@@ -293,7 +293,7 @@ public class Purchaser : MonoBehaviour, IStoreListener
             GlobalDataHandler.instance.setCurrentGems(GlobalDataHandler.instance.getCurrentGem() + 10);
             FaceBookScript.instance.OnInAppPurchaseSuccess(GemItemPrice[0], ISOCode, levelParameters);
             AnalyticsTracker.instance.AnalyticsInAppPurchaseCustomEvents(GemPriceText[0].text, ISOCode, gemProductIDConsumable[0]);
-            APIClass._Inst.setInAppPurchase(ISOCode, GemPriceText[0].text);
+            APIClass._Inst.setInAppPurchase(args.purchasedProduct.definition.id, GemPriceText[0].text);
         }
         else if (String.Equals(args.purchasedProduct.definition.id, gemProductIDConsumable[1], StringComparison.Ordinal))
         {
@@ -301,7 +301,7 @@ public class Purchaser : MonoBehaviour, IStoreListener
             GlobalDataHandler.instance.setCurrentGems(GlobalDataHandler.instance.getCurrentGem() + 40);
             FaceBookScript.instance.OnInAppPurchaseSuccess(GemItemPrice[1], ISOCode, levelParameters);
             AnalyticsTracker.instance.AnalyticsInAppPurchaseCustomEvents(GemPriceText[1].text, ISOCode, gemProductIDConsumable[1]);
-            APIClass._Inst.setInAppPurchase(ISOCode, GemPriceText[1].text);
+            APIClass._Inst.setInAppPurchase(args.purchasedProduct.definition.id, GemPriceText[1].text);
         }
         else if (String.Equals(args.purchasedProduct.definition.id, gemProductIDConsumable[2], StringComparison.Ordinal))
         {
@@ -309,7 +309,7 @@ public class Purchaser : MonoBehaviour, IStoreListener
             GlobalDataHandler.instance.setCurrentGems(GlobalDataHandler.instance.getCurrentGem() + 65);
             FaceBookScript.instance.OnInAppPurchaseSuccess(GemItemPrice[2], ISOCode, levelParameters);
             AnalyticsTracker.instance.AnalyticsInAppPurchaseCustomEvents(GemPriceText[2].text, ISOCode, gemProductIDConsumable[2]);
-            APIClass._Inst.setInAppPurchase(ISOCode, GemPriceText[2].text);
+            APIClass._Inst.setInAppPurchase(args.purchasedProduct.definition.id, GemPriceText[2].text);
         }
         else if (String.Equals(args.purchasedProduct.definition.id, gemProductIDConsumable[3], StringComparison.Ordinal))
         {
@@ -317,7 +317,7 @@ public class Purchaser : MonoBehaviour, IStoreListener
             GlobalDataHandler.instance.setCurrentGems(GlobalDataHandler.instance.getCurrentGem() + 135);
             FaceBookScript.instance.OnInAppPurchaseSuccess(GemItemPrice[3], ISOCode, levelParameters);
             AnalyticsTracker.instance.AnalyticsInAppPurchaseCustomEvents(GemPriceText[3].text, ISOCode, gemProductIDConsumable[3]);
-            APIClass._Inst.setInAppPurchase(ISOCode, GemPriceText[3].text);
+            APIClass._Inst.setInAppPurchase(args.purchasedProduct.definition.id, GemPriceText[3].text);
         }
         else if (String.Equals(args.purchasedProduct.definition.id, gemProductIDConsumable[4], StringComparison.Ordinal))
         {
@@ -325,7 +325,7 @@ public class Purchaser : MonoBehaviour, IStoreListener
             GlobalDataHandler.instance.setCurrentGems(GlobalDataHandler.instance.getCurrentGem() + 300);
             FaceBookScript.instance.OnInAppPurchaseSuccess(GemItemPrice[4], ISOCode, levelParameters);
             AnalyticsTracker.instance.AnalyticsInAppPurchaseCustomEvents(GemPriceText[4].text, ISOCode, gemProductIDConsumable[4]);
-            APIClass._Inst.setInAppPurchase(ISOCode, GemPriceText[4].text);
+            APIClass._Inst.setInAppPurchase(args.purchasedProduct.definition.id, GemPriceText[4].text);
         }
         else if (String.Equals(args.purchasedProduct.definition.id, gemProductIDConsumable[5], StringComparison.Ordinal))
         {
@@ -334,7 +334,7 @@ public class Purchaser : MonoBehaviour, IStoreListener
             GlobalDataHandler.instance.setCurrentGems(GlobalDataHandler.instance.getCurrentGem() + 750);
             FaceBookScript.instance.OnInAppPurchaseSuccess(GemItemPrice[5], ISOCode, levelParameters);
             AnalyticsTracker.instance.AnalyticsInAppPurchaseCustomEvents(GemPriceText[5].text, ISOCode, gemProductIDConsumable[5]);
-            APIClass._Inst.setInAppPurchase(ISOCode, GemPriceText[5].text);
+            APIClass._Inst.setInAppPurchase(args.purchasedProduct.definition.id, GemPriceText[5].text);
         }
         else if (String.Equals(args.purchasedProduct.definition.id, gemProductIDConsumable[6], StringComparison.Ordinal))
         {
@@ -342,7 +342,7 @@ public class Purchaser : MonoBehaviour, IStoreListener
             GlobalDataHandler.instance.setCurrentGems(GlobalDataHandler.instance.getCurrentGem() + 5000);
             FaceBookScript.instance.OnInAppPurchaseSuccess(GemItemPrice[6], ISOCode, levelParameters);
             AnalyticsTracker.instance.AnalyticsInAppPurchaseCustomEvents(GemPriceText[6].text, ISOCode, gemProductIDConsumable[6]);
-            APIClass._Inst.setInAppPurchase(ISOCode, GemPriceText[6].text);
+            APIClass._Inst.setInAppPurchase(args.purchasedProduct.definition.id, GemPriceText[6].text);
         }
         else if (String.Equals(args.purchasedProduct.definition.id, specialProductIDConsumable[0], StringComparison.Ordinal))
         {
@@ -351,7 +351,7 @@ public class Purchaser : MonoBehaviour, IStoreListener
             GlobalDataHandler.instance.setCurrentGems(SpecialOffersScript._inst.gemPrize[0] + GlobalDataHandler.instance.getCurrentGem());
             FaceBookScript.instance.OnInAppPurchaseSuccess(SpclItemPrice[0], ISOCode, levelParameters);
             AnalyticsTracker.instance.AnalyticsInAppPurchaseCustomEvents(SPCLOfferPrice[0].text, ISOCode, specialProductIDConsumable[0]);
-            APIClass._Inst.setInAppPurchase(ISOCode, SPCLOfferPrice[0].text);
+            APIClass._Inst.setInAppPurchase(args.purchasedProduct.definition.id, SPCLOfferPrice[0].text);
         }
         else if (String.Equals(args.purchasedProduct.definition.id, specialProductIDConsumable[1], StringComparison.Ordinal))
         {
@@ -360,7 +360,7 @@ public class Purchaser : MonoBehaviour, IStoreListener
             GlobalDataHandler.instance.setCurrentGems(SpecialOffersScript._inst.gemPrize[1] + GlobalDataHandler.instance.getCurrentGem());
             FaceBookScript.instance.OnInAppPurchaseSuccess(SpclItemPrice[1], ISOCode, levelParameters);
             AnalyticsTracker.instance.AnalyticsInAppPurchaseCustomEvents(SPCLOfferPrice[1].text, ISOCode, specialProductIDConsumable[1]);
-            APIClass._Inst.setInAppPurchase(ISOCode, SPCLOfferPrice[1].text);
+            APIClass._Inst.setInAppPurchase(args.purchasedProduct.definition.id, SPCLOfferPrice[1].text);
         }
         else if (String.Equals(args.purchasedProduct.definition.id, specialProductIDConsumable[2], StringComparison.Ordinal))
         {
@@ -369,7 +369,7 @@ public class Purchaser : MonoBehaviour, IStoreListener
             GlobalDataHandler.instance.setCurrentGems(SpecialOffersScript._inst.gemPrize[2] + GlobalDataHandler.instance.getCurrentGem());
             FaceBookScript.instance.OnInAppPurchaseSuccess(SpclItemPrice[2], ISOCode, levelParameters);
             AnalyticsTracker.instance.AnalyticsInAppPurchaseCustomEvents(SPCLOfferPrice[2].text, ISOCode, specialProductIDConsumable[2]);
-            APIClass._Inst.setInAppPurchase(ISOCode, SPCLOfferPrice[2].text);
+            APIClass._Inst.setInAppPurchase(args.purchasedProduct.definition.id, SPCLOfferPrice[2].text);
         }
         else {
         }

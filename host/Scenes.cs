@@ -1,0 +1,70 @@
+// The scenes, registered by name and build index as Unity's build settings hold them: 0 the start
+// scene, 1 ArenaHub, 2-6 Menu01..Menu05, then Arena01, Arena01Upgrades, ..., Arena05Upgrades.
+// Each builder makes what the game's scripts look up, in the plainest form.
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using static Host.Kit;
+
+namespace Host
+{
+	public static partial class Scenes
+	{
+		public static void Register()
+		{
+			Engine.AddScene("Start", BuildStart);
+			Engine.AddScene("ArenaHub", BuildHub);
+			for (int n = 1; n <= 5; n++) { int arena = n; Engine.AddScene("Menu0" + n, () => BuildMenu(arena)); }
+			for (int n = 1; n <= 5; n++)
+			{
+				int arena = n;
+				Engine.AddScene("Arena0" + n, () => BuildArena(arena));
+				Engine.AddScene("Arena0" + n + "Upgrades", () => BuildUpgrades(arena));
+			}
+		}
+
+		static void Camera() { Obj("Main Camera", (Transform)null, "MainCamera").AddComponent<UnityEngine.Camera>(); }
+
+		static Button ButtonTo(string name, GameObject parent, UnityEngine.Events.UnityAction onClick, bool active = true)
+		{
+			Button b = Add<Button>(name, parent, active);
+			b.onClick.AddListener(onClick);
+			return b;
+		}
+
+		/// <summary>Scene 0: the objects that live for the whole run, and the start's panels.</summary>
+		static void BuildStart()
+		{
+			Camera();
+			GameObject apiObject = Obj("APIClass");
+			GameObject dataObject = Obj("GlobalDataHandler", (Transform)null, null, false);
+			dataObject.AddComponent<GlobalDataHandler>();
+			APIClass api = apiObject.AddComponent<APIClass>();
+			api.GlobaldataHnadler = dataObject;
+			Fill(api);
+			ButtonTo("IAgree", api.TermsAndServices, api.IAgree);
+			ButtonTo("GoForNewVersion", api.AppVersion, api.GoForNewVersion);
+			ButtonTo("NotInastallNewVersion", api.AppVersion, api.NotInastallNewVersion);
+
+			Script<DBAccessBridge>(Obj("DBAccessBridge"));
+			Script<SoundControllerMenuScript>(Obj("SoundController")).gameObject.AddComponent<AudioSource>();
+			Script<AdsManagerScript>(Obj("AdsController"));
+			Script<Purchaser>(Obj("Purchaser"), new Dictionary<string, int> { { "CoinHeadText", 7 }, { "CoinPriceText", 7 }, { "GemHeadText", 7 }, { "GemPriceText", 7 }, { "SPCLOfferPrice", 3 } });
+			Script<AnalyticsTracker>(Obj("AnalyticsTracker"));
+			Script<FaceBookScript>(Obj("FaceBookScript"));
+			Script<TaskManagerScript>(Obj("TaskManagerScript")).gameObject.AddComponent<AudioSource>();
+			Script<SignInSample.SigninSampleScript>(Obj("GoogleSignIn"));
+			BuildDynamicUI();
+		}
+
+		static void BuildDynamicUI()
+		{
+			Script<DynamicUIScript>(Obj("DynamicUI"));
+		}
+
+		static void BuildHub() { Camera(); }
+		static void BuildMenu(int arena) { Camera(); }
+		static void BuildArena(int arena) { Camera(); }
+		static void BuildUpgrades(int arena) { Camera(); }
+	}
+}
