@@ -23,9 +23,9 @@ namespace Host
 			}
 		}
 
-		static void Camera() { Obj("Main Camera", (Transform)null, "MainCamera").AddComponent<UnityEngine.Camera>(); }
+		internal static void Camera() { Obj("Main Camera", (Transform)null, "MainCamera").AddComponent<UnityEngine.Camera>(); }
 
-		static Button ButtonTo(string name, GameObject parent, UnityEngine.Events.UnityAction onClick, bool active = true)
+		internal static Button ButtonTo(string name, GameObject parent, UnityEngine.Events.UnityAction onClick, bool active = true)
 		{
 			Button b = Add<Button>(name, parent, active);
 			b.onClick.AddListener(onClick);
@@ -61,10 +61,5 @@ namespace Host
 		{
 			Script<DynamicUIScript>(Obj("DynamicUI"));
 		}
-
-		static void BuildHub() { Camera(); }
-		static void BuildMenu(int arena) { Camera(); }
-		static void BuildArena(int arena) { Camera(); }
-		static void BuildUpgrades(int arena) { Camera(); }
 	}
 }
