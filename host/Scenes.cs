@@ -40,6 +40,7 @@ namespace Host
 			GameObject dataObject = Obj("GlobalDataHandler", (Transform)null, null, false);
 			dataObject.AddComponent<GlobalDataHandler>();
 			APIClass api = apiObject.AddComponent<APIClass>();
+			apiObject.AddComponent<AchivementAPIClass>();
 			api.GlobaldataHnadler = dataObject;
 			Fill(api);
 			ButtonTo("IAgree", api.TermsAndServices, api.IAgree);
@@ -59,7 +60,15 @@ namespace Host
 
 		static void BuildDynamicUI()
 		{
-			Script<DynamicUIScript>(Obj("DynamicUI"));
+			DynamicUIScript ui = Script<DynamicUIScript>(Obj("DynamicUI"));
+			ButtonTo("Close", ui.Detailed_Information, () => ui.OnClick("hideDetailedInformation"));
+			ButtonTo("Claim", ui.XPLevelUpPanel, ui.ClaimXPLevelReward);
+			ButtonTo("SyncWithServer", ui.DBSyncPanel, ui.SyncWithServerClicked);
+			ButtonTo("Resume", ui.PausePanel, () => ui.OnClick("ResumeButtonClicked"));
+			ButtonTo("Hub", ui.PausePanel, () => ui.loadScreenWithSofie("ArenaHub"));
+			ButtonTo("Close", ui.TaskPanel, () => ui.OnClick("hideTaskPanel"));
+			ui.taskButton.onClick.AddListener(() => ui.OnClick("showTaskPanel"));
+			ui.mainMenuButton.onClick.AddListener(() => ui.loadScreenWithSofie("ArenaHub"));
 		}
 	}
 }

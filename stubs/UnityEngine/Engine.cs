@@ -49,7 +49,7 @@ namespace UnityEngine
 			foreach (GameObject go in objects) { go.destroyed = true; foreach (Component c in go.components) c.destroyed = true; }
 			objects.Clear(); behaviours.Clear(); coroutines.Clear(); invokes.Clear(); pendingDestroy.Clear();
 			scenes.Clear(); touching.Clear(); Exceptions.Clear(); suspended = 0; activeScene = -1; pendingLoad = null;
-			QuitRequested = false; PlayerPrefs.Reload(); Time.Reset(); Input.Reset(); Resources.Clear();
+			QuitRequested = false; PlayerPrefs.Reload(); Time.Reset(); Input.Reset(); Resources.Clear(); Debug.unityLogger.logEnabled = true;
 			SceneManagement.SceneManager.ClearEvents();
 		}
 
@@ -206,10 +206,10 @@ namespace UnityEngine
 			while (!co.done)
 			{
 				IEnumerator top = co.stack.Peek();
-				bool moved;
+				bool moved = false;
 				try { moved = top.MoveNext(); }
-				catch (Exception ex) { LogException(ex); moved = false; co.stack.Clear(); }
-				if (co.done) return;
+				catch (Exception ex) { LogException(ex); co.done = true; }
+				if (co.done) { coroutines.Remove(co); return; }
 				if (!moved)
 				{
 					co.stack.Pop();

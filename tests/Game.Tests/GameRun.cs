@@ -46,6 +46,7 @@ namespace Game.Tests
 		public static string Scene { get { return UnityEngine.SceneManagement.SceneManager.GetActiveScene().name; } }
 
 		public void NoExceptions() { Assert.Empty(Engine.Exceptions.Select(e => e.ToString())); }
+		public static string Exceptions { get { return string.Join("\n", Engine.Exceptions); } }
 
 		public void Dispose()
 		{
