@@ -48,9 +48,6 @@ namespace Host
 			ButtonTo("NotInastallNewVersion", api.AppVersion, api.NotInastallNewVersion);
 
 			Script<DBAccessBridge>(Obj("DBAccessBridge"));
-			Script<SoundControllerMenuScript>(Obj("SoundController")).gameObject.AddComponent<AudioSource>();
-			Script<AdsManagerScript>(Obj("AdsController"));
-			Script<Purchaser>(Obj("Purchaser"), new Dictionary<string, int> { { "CoinHeadText", 7 }, { "CoinPriceText", 7 }, { "GemHeadText", 7 }, { "GemPriceText", 7 }, { "SPCLOfferPrice", 3 } });
 			Script<AnalyticsTracker>(Obj("AnalyticsTracker"));
 			Script<FaceBookScript>(Obj("FaceBookScript"));
 			Script<TaskManagerScript>(Obj("TaskManagerScript")).gameObject.AddComponent<AudioSource>();
@@ -69,6 +66,8 @@ namespace Host
 			ButtonTo("Close", ui.TaskPanel, () => ui.OnClick("hideTaskPanel"));
 			ui.taskButton.onClick.AddListener(() => ui.OnClick("showTaskPanel"));
 			ui.mainMenuButton.onClick.AddListener(() => ui.loadScreenWithSofie("ArenaHub"));
+			// The sound controller, the ads, the billing and the hub's other lasting parts live under DynamicUI.
+			BuildDynamicUIHubParts(ui);
 		}
 	}
 }

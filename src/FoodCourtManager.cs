@@ -120,6 +120,8 @@ public class FoodCourtManager : MonoBehaviour
     void Start()
     {
         Init();
+        // Opening the hub checks for a daily reward (nothing called this before).
+        CallDailyRewardIenum();
     }
 
     void OnEnable()

@@ -191,6 +191,8 @@ namespace GameServer
 				p.Data.Purchases.Add(new JsonObject { ["appId"] = f["appId"].ToString(), ["value"] = f["value"].ToString(), ["time"] = Utc(DateTime.UtcNow) });
 				return Done;
 			});
+			// What the player bought, as kept here (the game never asks; tests read it).
+			Get("/user/inApp/Purchase", (p, q) => new { status = true, data = p.Data.Purchases });
 			Post("/user/ads/count", (p, f) => { Count(p.Data.AdsCount, f["name"]); return Done; });
 			Post("/user/gem/Unlock", (p, f) => { p.Data.GemUnlocked = DateTime.UtcNow; return Done; });
 			// flag: a gem was taken for an ad less than 24 h ago; storedUtcTime: when (now if never).

@@ -387,6 +387,7 @@ namespace UnityEngine
 			if (v is Object o) { object m; return map.TryGetValue(o, out m) ? m : o; }
 			Type t = v.GetType();
 			if (t.IsPrimitive || t.IsEnum || v is string) return v;
+			if (v is Events.IListenerCopy calls) return calls.CopyFor(map);
 			if (v is Array a)
 			{
 				Array copy = Array.CreateInstance(t.GetElementType(), a.Length);

@@ -67,7 +67,7 @@ namespace UnityEngine
 		{
 			if (pressedNow)
 			{
-				mouseTarget = pressTarget != null && pressTarget.GetComponent<Collider>() != null ? pressTarget : TopObjectAt(pointer);
+				mouseTarget = pressTarget != null && pressTarget.GetComponent<Collider>() is Collider col && col.enabled ? pressTarget : TopObjectAt(pointer);
 				Send(mouseTarget, "OnMouseDown");
 			}
 			else if (down) Send(mouseTarget, "OnMouseDrag");

@@ -8,10 +8,19 @@ namespace UnityEngine.Events
 	public delegate void UnityAction();
 	public delegate void UnityAction<T0>(T0 arg0);
 
+	/// <summary>Instantiate copies an event with its listeners; one on an object of the cloned tree calls the clone's copy (Unity's persistent calls).</summary>
+	internal interface IListenerCopy { object CopyFor(Dictionary<object, object> map); }
+
 	[Serializable]
-	public class UnityEvent
+	public class UnityEvent : IListenerCopy
 	{
 		readonly List<UnityAction> listeners = new List<UnityAction>();
+		object IListenerCopy.CopyFor(Dictionary<object, object> map)
+		{
+			var copy = (UnityEvent)Activator.CreateInstance(GetType(), true);
+			foreach (UnityAction a in listeners) copy.listeners.Add(a.Target != null && map.TryGetValue(a.Target, out object t) ? (UnityAction)Delegate.CreateDelegate(typeof(UnityAction), t, a.Method) : a);
+			return copy;
+		}
 		public void AddListener(UnityAction call) { listeners.Add(call); }
 		public void RemoveListener(UnityAction call) { listeners.Remove(call); }
 		public void RemoveAllListeners() { listeners.Clear(); }
@@ -26,9 +35,15 @@ namespace UnityEngine.Events
 	}
 
 	[Serializable]
-	public class UnityEvent<T0>
+	public class UnityEvent<T0> : IListenerCopy
 	{
 		readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
+		object IListenerCopy.CopyFor(Dictionary<object, object> map)
+		{
+			var copy = (UnityEvent<T0>)Activator.CreateInstance(GetType(), true);
+			foreach (UnityAction<T0> a in listeners) copy.listeners.Add(a.Target != null && map.TryGetValue(a.Target, out object t) ? (UnityAction<T0>)Delegate.CreateDelegate(typeof(UnityAction<T0>), t, a.Method) : a);
+			return copy;
+		}
 		public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
 		public void RemoveListener(UnityAction<T0> call) { listeners.Remove(call); }
 		public void RemoveAllListeners() { listeners.Clear(); }

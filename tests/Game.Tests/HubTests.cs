@@ -1,0 +1,447 @@
+// J4-J17: the hub (ArenaHub) and its panels, played through the host's taps against the server stand-in.
+using System.Net.Http;
+using System.Text.Json.Nodes;
+using Host;
+using UnityEngine;
+using UnityEngine.Purchasing;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+	public class HubTests
+	{
+		static GameObject Find(string path) { return GameRun.Find(path); }
+		static bool Shown(string path) { return Find(path).activeInHierarchy; }
+		static string Text(string path) { return Find(path).GetComponent<Text>().text; }
+		static int Gold { get { return GameRun.Data.getCurrentGold(); } }
+		static int Gems { get { return GameRun.Data.getCurrentGem(); } }
+
+		/// <summary>What the server stand-in answers this player (token from PlayerPrefs) for a GET.</summary>
+		static JsonNode Server(GameRun game, string path)
+		{
+			using (var client = new HttpClient())
+			using (var request = new HttpRequestMessage(HttpMethod.Get, game.Server.Urls.First() + "/api/v2" + path))
+			{
+				request.Headers.TryAddWithoutValidation("Authorization", PlayerPrefs.GetString("Token"));
+				return JsonNode.Parse(client.Send(request).Content.ReadAsStringAsync().Result)["data"];
+			}
+		}
+
+		[Fact]
+		public void J4_ARestaurantPanelShowsItsStatsAndPlayOpensItsLevelMap()
+		{
+			using (var game = new GameRun())
+			{
+				game.StartToHub();
+				GameRun.Data.setLevelStatus("1-Levels-1", 3, true);
+				Player.Tap("Hub/Moon");
+				Player.Wait(2);
+
+				Assert.True(Shown("Hub/multiCuisinePanel"));
+				Assert.Equal("ROCK HEAD", Text("Hub/sceneTitle"));
+				Assert.Equal("1", DynamicUIScript.instance.ArenaNum);
+				// One of 40 levels with three stars: 2.5 % counted as 2, the rest in the no-star share.
+				Assert.Equal("2%", Text("Hub/barText0"));
+				Assert.Equal("98%", Text("Hub/barText3"));
+				Assert.Equal("Moustached guys served", Text("Hub/titleReferencesOfObject0"));
+				Assert.Equal("0", Text("Hub/quantitiesReferencesOfObject0"));
+				game.NoExceptions();
+
+				Player.Tap("Hub/multiCuisinePanel/Play");
+				Player.Wait(2);
+				Assert.Equal("Menu01", GameRun.Scene);
+			}
+		}
+
+		[Fact]
+		public void J5_ARestaurantUnlocksWithItsXpLevelGoldAndGemsAndIsRefusedWithoutThem()
+		{
+			using (var game = new GameRun())
+			{
+				game.StartToHub();
+				Player.Tap("Hub/Bakery");
+				Assert.True(Shown("Hub/unlockPanel"));
+				Assert.Equal("FROST CAFE", Text("Hub/unlockPanelTitle"));
+				Assert.Equal("10000", Text("Hub/goldRef"));
+				Assert.Equal("20", Text("Hub/gemRef"));
+
+				// XP level too low (stored 0, shown 1; the bakery needs 8).
+				Player.Tap("Hub/unlockPanel/Unlock");
+				Assert.Equal("Reach XP level 8 to unlock this restaurant.", Text("DynamicUI/DetailedInformation_Text"));
+				Player.Tap("DynamicUI/Detailed_Information/Close");
+
+				// Enough XP and gold, too few gems: refused with the money popup, nothing taken.
+				GameRun.Data.setXpLevel(7);
+				GameRun.Data.setCurrentGold(10000);
+				Player.Tap("Hub/unlockPanel/Unlock");
+				Assert.True(Shown("DynamicUI/Detailed_Information"));
+				Assert.Equal("You don't have enough gold.", Text("DynamicUI/DetailedInformation_Text"));
+				Assert.Equal(10000, Gold);
+				Assert.Equal(10, Gems);
+				Player.Tap("DynamicUI/Detailed_Information/Close");
+
+				GameRun.Data.setCurrentGems(20);
+				Player.Tap("Hub/unlockPanel/Unlock");
+				Assert.Equal(0, Gold);
+				Assert.Equal(0, Gems);
+				Assert.False(Shown("Hub/unlockPanel"));
+				Assert.Equal(1, PlayerPrefs.GetInt("bakeryUnlocked"));
+				Assert.False(GameRun.Data.setMissionTypeLockStatus("3-Levels-1", false));
+				Assert.False((bool)Server(game, "/user-arena/get?arenaNumber=3")["isLocked"]);
+
+				Player.Tap("Hub/Bakery");
+				Assert.True(Shown("Hub/multiCuisinePanel"));
+				Assert.Equal("FROST CAFE", Text("Hub/sceneTitle"));
+				game.NoExceptions();
+			}
+		}
+
+		[Fact]
+		public void J6_TheDailyEarningsCountDownAndAreClaimedOnce()
+		{
+			using (var game = new GameRun())
+			{
+				game.StartToHub();
+				Player.Tap("Hub/Moon");
+				Player.Wait(1);
+				Assert.True(Shown("Hub/multiCuisinePanel/earningTimerObject"));
+				Assert.False(Shown("Hub/multiCuisinePanel/earningClimedButton"));
+				Assert.StartsWith("23:59:", Text("Hub/EarningTimeToLeft"));
+				int earning = PlayerPrefs.GetInt("Earning_1");
+				Assert.InRange(earning, 150, 499);
+
+				// A day later the countdown has run out.
+				GameRun.Data.setLevel01EarningTime(GameRun.Data.currentUTCTime);
+				Player.Tap("Hub/multiCuisinePanel/Close");
+				Player.Tap("Hub/Moon");
+				Player.Wait(1);
+				Assert.True(Shown("Hub/multiCuisinePanel/earningClimedButton"));
+				Assert.Equal(earning.ToString(), Text("Hub/DailyEarningText"));
+
+				Player.Tap("Hub/multiCuisinePanel/earningClimedButton");
+				Player.Tap("Hub/multiCuisinePanel/earningClimedButton");
+				Assert.Equal(500 + earning, Gold);
+				// A new day's countdown has started.
+				Assert.True(Shown("Hub/multiCuisinePanel/earningTimerObject"));
+				game.NoExceptions();
+			}
+		}
+
+		[Fact]
+		public void J7_TheDailyRewardShowsWhenTheHubOpensAndIsPaidOnceAfterTheServerConfirms()
+		{
+			using (var game = new GameRun())
+			{
+				game.StartToHub();
+				Player.Wait(2);
+				Assert.True(Shown("Hub/DailyRewardGO"));
+				Assert.Equal("100", Text("Hub/DailyRewardGO/rewardText"));
+
+				Player.Tap("Hub/DailyRewardGO/Claim");
+				Assert.Equal(600, Gold);
+				Assert.False(Shown("Hub/DailyRewardGO"));
+				Assert.Equal(0, (int)Server(game, "/user/dailyRewardCount")["count"]);
+
+				// The same day the hub opens without it.
+				game.Start();
+				Player.Wait(7);
+				Assert.Equal("ArenaHub", GameRun.Scene);
+				Assert.False(Shown("Hub/DailyRewardGO"));
+				Assert.Equal(600, Gold);
+				game.NoExceptions();
+			}
+		}
+
+		[Fact]
+		public void J8_SpecialOffersComeFromTheServerWithTheirPicturesAndBuyingThemGoesThroughBilling()
+		{
+			using (var game = new GameRun())
+			{
+				game.StartToHub();
+				// The offers are fetched when the game starts with a token, i.e. from the second start on.
+				game.Start();
+				Player.Wait(7);
+				Assert.Equal("1000", Text("DynamicUI/SpecialOffers/Items/Offer0/CoinText"));
+				Assert.Equal("20", Text("DynamicUI/SpecialOffers/Items/Offer1/GemText"));
+				Assert.True(Shown("DynamicUI/SpecialOffers/Items/Offer0/Coins"));
+				Assert.NotNull(Find("DynamicUI/SpecialOffers/Items/Offer0").GetComponent<Image>().sprite);
+
+				Player.Tap("Hub/SpecialOffers");
+				Assert.True(Shown("DynamicUI/SpecialOffers/specialOfferPanel"));
+				int gold = Gold;
+				Player.Tap("DynamicUI/SpecialOffers/Items/Offer0/Buy");
+				Assert.Equal(gold, Gold);
+
+				UnityPurchasing.AnswerPaid();
+				Player.Tap("DynamicUI/SpecialOffers/Items/Offer0/Buy");
+				Assert.Equal(gold + 1000, Gold);
+				Assert.Equal("com.buy.specialproduct", (string)Server(game, "/user/inApp/Purchase")[0]["appId"]);
+				game.NoExceptions();
+			}
+		}
+
+		[Fact]
+		public void J9_GoldAndGemPacksArePaidOnlyWhenBillingSaysPaid()
+		{
+			using (var game = new GameRun())
+			{
+				game.StartToHub();
+				Player.Tap("Hub/ShopButton");
+				Player.Tap("Hub/Shop/Gold0");
+				Player.Tap("Hub/Shop/Gem0");
+				Assert.Equal(500, Gold);
+				Assert.Equal(10, Gems);
+
+				UnityPurchasing.AnswerPaid();
+				Player.Tap("Hub/Shop/Gold0");
+				UnityPurchasing.AnswerPaid();
+				Player.Tap("Hub/Shop/Gem0");
+				Assert.Equal(3500, Gold);
+				Assert.Equal(20, Gems);
+				JsonNode bought = Server(game, "/user/inApp/Purchase");
+				Assert.Equal(new[] { "com.buy.product1", "com.buy.product01" }, bought.AsArray().Select(p => (string)p["appId"]));
+				game.NoExceptions();
+			}
+		}
+
+		[Fact]
+		public void J10_AnAdPaysItsCoinWhenItReachesTheTopBarAndTheGemAdCoolsDown()
+		{
+			using (var game = new GameRun())
+			{
+				game.StartToHub();
+				Player.Tap("Hub/FreeCoins");
+				Player.Wait(0.2f);
+				Assert.True(Shown("DynamicUI/coinAnimOnMainMenu"));
+				Assert.Equal(500, Gold);
+				Player.Wait(3);
+				Assert.False(Shown("DynamicUI/coinAnimOnMainMenu"));
+				Assert.Equal(550, Gold);
+
+				Player.Tap("DynamicUI/getGemsAdsButton");
+				Player.Wait(3);
+				Assert.Equal(11, Gems);
+				Assert.StartsWith("23:59:", Text("DynamicUI/getGemsAdsText"));
+				Assert.True((bool)Server(game, "/user/gem/isUnlock")["flag"]);
+				Player.Tap("DynamicUI/getGemsAdsButton");
+				Player.Wait(3);
+				Assert.Equal(11, Gems);
+				game.NoExceptions();
+			}
+		}
+
+		/// <summary>The symbol each reel shows on its pay line (the one nearest the middle).</summary>
+		static string[] Landed()
+		{
+			return Enumerable.Range(0, 3).Select(i => Find("Hub/SlotPanel/Reels/Reel" + i).transform.Cast<Transform>()
+				.OrderBy(s => Mathf.Abs(((RectTransform)s).anchoredPosition.y)).First().name).ToArray();
+		}
+
+		[Fact]
+		public void J11_TheSlotMachineTakesTheBetPaysThreeMatchingSymbolsAndRefusesWithoutGold()
+		{
+			using (var game = new GameRun())
+			{
+				game.StartToHub();
+				GameRun.Data.setCurrentGold(2000);
+				Player.Tap("Hub/CasinoButton");
+				Player.Wait(2);
+
+				// The first spin is set to three Gold1: three times the bet.
+				Player.Tap("Hub/SlotPanel/Bet100");
+				Assert.Equal(1900, Gold);
+				// No second bet while the reels turn.
+				Player.Tap("Hub/SlotPanel/Bet200");
+				Assert.Equal(1900, Gold);
+				Player.Wait(12);
+				Assert.Equal(new[] { "Gold1", "Gold1", "Gold1" }, Landed());
+				Assert.Equal(2200, Gold);
+
+				// Later spins: paid only when the three symbols match.
+				foreach (int bet in new[] { 200, 500 })
+				{
+					UnityEngine.Random.InitState(bet);
+					int before = Gold;
+					Player.Tap("Hub/SlotPanel/Bet" + bet);
+					Player.Wait(12);
+					string[] landed = Landed();
+					bool match = landed.Distinct().Count() == 1;
+					int paid = !match ? 0 : landed[0].StartsWith("Gold") ? bet * (int)Enum.Parse<SlotControler.ItemType>(landed[0]) : 0;
+					Assert.Equal(before - bet + paid, Gold);
+				}
+
+				GameRun.Data.setCurrentGold(50);
+				Player.Tap("Hub/SlotPanel/Bet100");
+				Assert.Equal("You don't have enough gold.", Text("DynamicUI/DetailedInformation_Text"));
+				Assert.Equal(50, Gold);
+				game.NoExceptions();
+			}
+		}
+
+		[Fact]
+		public void J12_FacebookLoginShowsTheNameAndPictureAndTellsTheServer()
+		{
+			using (var game = new GameRun())
+			{
+				game.StartToHub();
+				Player.Tap("Hub/FBButton");
+				Player.Wait(0.5f);
+				Assert.False(Shown("Hub/FBButton"));
+				Assert.True(Shown("Hub/FBImageBackGround"));
+				Assert.Equal(Facebook.Unity.FB.UserName, Text("Hub/userName"));
+				Assert.NotNull(Find("Hub/testImage").GetComponent<Image>().sprite);
+				Assert.True((bool)Server(game, "/user/isInviteFriend/isLiked/isCasinoLockUnlock")["isFbLoggedIn"]);
+
+				game.Start();
+				Player.Wait(7);
+				Assert.False(Shown("Hub/FBButton"));
+				Assert.Equal(Facebook.Unity.FB.UserName, Text("Hub/userName"));
+				game.NoExceptions();
+			}
+		}
+
+		const string FirstAchievement = "Achievements/achievementPanel/content/achievementItem(Clone)";
+
+		[Fact]
+		public void J13_J16_AnAchievementIsClaimedOnceAndTheXpLevelItCrossesPaysItsRewardOnce()
+		{
+			using (var game = new GameRun())
+			{
+				game.StartToHub();
+				PlayerPrefs.SetInt("CurrentXp", 45);
+				// A1, "Champion": 21 levels in a row without losing a customer.
+				for (int i = 0; i < 20; i++) GameRun.Data.setLevel21WithoutLosingASingle();
+				Player.Tap("Hub/Achievements");
+				Assert.Equal("20/21", Text(FirstAchievement + "/progress/Count"));
+				Assert.False(Shown(FirstAchievement + "/claim"));
+				GameRun.Data.setLevel21WithoutLosingASingle();
+				Assert.True(Shown(FirstAchievement + "/claim"));
+
+				// A1 pays 100 gold and 10 XP, which crosses XP level 1's target of 50.
+				Player.Tap(FirstAchievement + "/claim");
+				Player.Tap(FirstAchievement + "/claim");
+				Assert.Equal(600, Gold);
+				Assert.Equal(1, GameRun.Data.getXpLevel());
+				Assert.Equal(5, GameRun.Data.getCurrentXP());
+				Assert.True(Shown(FirstAchievement + "/done"));
+				Player.Wait(1);
+				Assert.True((bool)Server(game, "/user-achievement/get")["achievment"][0]["A1"]);
+
+				// The next time the hub opens, the new XP level's reward shows: 50 gold and 2 gems, paid once.
+				game.Start();
+				Player.Wait(9);
+				Assert.True(Shown("DynamicUI/XPLevelUpPanel"));
+				Assert.Equal("50", Text("DynamicUI/XPLevelUpGoldText"));
+				Player.Tap("DynamicUI/XPLevelUpPanel/Claim");
+				Assert.Equal(650, Gold);
+				Assert.Equal(12, Gems);
+				Assert.False(Shown("DynamicUI/XPLevelUpPanel"));
+
+				game.Start();
+				Player.Wait(9);
+				Assert.False(Shown("DynamicUI/XPLevelUpPanel"));
+				Assert.Equal(650, Gold);
+				game.NoExceptions();
+			}
+		}
+
+		[Fact]
+		public void J14_TheTaskListShowsTheArenasTasksAndADoneTaskIsClaimedOnce()
+		{
+			using (var game = new GameRun())
+			{
+				game.StartToHub();
+				Player.Tap("Hub/Moon");
+				// Task 3 of Rock Head, "Upgrade Coconut water Cup" (100 gold, 7 XP), done by an upgrade.
+				TaskManagerScript.instace.taskArena01FoodsUpgrades();
+				// The level map turns the top bar's task button on.
+				DynamicUIScript.instance.taskButton.interactable = true;
+				Player.Tap("DynamicUI/taskButton");
+				Player.Wait(0.5f);
+				Assert.Equal("Complete level 1", Text("DynamicUI/TaskPanel_GameObject/List/Content/Task1/TaskText"));
+				Assert.False(Find("DynamicUI/TaskPanel_GameObject/List/Content/Task1/claimButton").GetComponent<Button>().interactable);
+				Assert.Equal("Upgrade Coconut water Cup", Text("DynamicUI/TaskPanel_GameObject/List/Content/Task3/TaskText"));
+
+				Player.Tap("DynamicUI/TaskPanel_GameObject/List/Content/Task3/claimButton");
+				Player.Tap("DynamicUI/TaskPanel_GameObject/List/Content/Task3/claimButton");
+				Assert.Equal(600, Gold);
+				Assert.Equal(7, GameRun.Data.getCurrentXP());
+				Assert.True(GameRun.Data.setClaimedStatus("1-TaskArena01-2", true, false));
+				// The server keeps the claim (the restore reads it back).
+				Assert.True((bool)Server(game, "/user-arena/Task/List?arenaNumber=1")[0]["taskList"][2]["isClaimed"]);
+				Player.Wait(2);
+				Assert.Null(Find("DynamicUI/TaskPanel_GameObject/List/Content/Task3"));
+				game.NoExceptions();
+			}
+		}
+
+		[Fact]
+		public void J15_TheSoundSlidersAndButtonsSetTheMixerAndAreKept()
+		{
+			using (var game = new GameRun())
+			{
+				game.StartToHub();
+				SoundControllerMenuScript sound = SoundControllerMenuScript.instance;
+				sound.MusicBarController.value = -20;
+				Assert.Equal(-20, PlayerPrefs.GetFloat("music"));
+				Player.Tap("DynamicUI/SoundController/MusicBarController/Minus");
+				Player.Tap("DynamicUI/SoundController/SoundBarController/Minus");
+				Player.Tap("DynamicUI/SoundController/SoundBarController/Minus");
+				Player.Tap("DynamicUI/SoundController/SoundBarController/Plus");
+				float music, sfx;
+				sound.masterMixer.GetFloat("Music", out music);
+				sound.masterMixer.GetFloat("SFX", out sfx);
+				Assert.Equal(-25, music);
+				Assert.Equal(-5, sfx);
+				Assert.Equal(-5, PlayerPrefs.GetFloat("sfx"));
+
+				// The ends hold: nothing above 0 dB or below -50 dB.
+				for (int i = 0; i < 3; i++) Player.Tap("DynamicUI/SoundController/SoundBarController/Plus");
+				for (int i = 0; i < 6; i++) Player.Tap("DynamicUI/SoundController/MusicBarController/Minus");
+				Assert.Equal(0, PlayerPrefs.GetFloat("sfx"));
+				Assert.Equal(-50, PlayerPrefs.GetFloat("music"));
+
+				game.Start();
+				Player.Wait(1);
+				Assert.Equal(-50, SoundControllerMenuScript.instance.MusicBarController.value);
+				game.NoExceptions();
+			}
+		}
+
+		[Fact]
+		public void J17_OnAndroidThePizzeriaPlaysOnlyAfterItsDlcIsDownloaded()
+		{
+			using (var game = new GameRun())
+			{
+				game.StartToHub();
+				PlayerPrefs.SetInt("pizzeriaUnlocked", 1);
+				game.Start();
+				Player.Wait(7);
+				Assert.Equal("DLCDownloadButtonSprite", Find("Hub/Pizzeria/Play").GetComponent<Image>().sprite.name);
+
+				Player.Tap("Hub/Pizzeria");
+				Assert.True(Shown("DynamicUI/DLCLoadingPopUp"));
+				Assert.False(Shown("Hub/multiCuisinePanel"));
+				Player.Tap("DynamicUI/DLCLoadingPopUp/Download");
+				Assert.True(Shown("Hub/LoadObjectPizza"));
+				// While it downloads, the pizzeria opens nothing.
+				Player.Tap("Hub/Pizzeria");
+				Assert.False(Shown("DynamicUI/DLCLoadingPopUp"));
+				Assert.False(Shown("Hub/multiCuisinePanel"));
+				Player.Wait(2);
+				Assert.False(Shown("Hub/LoadObjectPizza"));
+				Assert.True(File.Exists(Path.Combine(game.DataPath, "9_android")));
+				Assert.Equal("PlayButtonImage", Find("Hub/Pizzeria/Play").GetComponent<Image>().sprite.name);
+
+				Player.Tap("Hub/Pizzeria");
+				Assert.True(Shown("Hub/multiCuisinePanel"));
+				Assert.Equal("PIZZERIA", Text("Hub/sceneTitle"));
+				game.NoExceptions();
+				Player.Tap("Hub/multiCuisinePanel/Play");
+				Player.Wait(2);
+				Assert.Equal("Menu04", GameRun.Scene);
+			}
+		}
+	}
+}
