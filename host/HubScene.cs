@@ -224,7 +224,8 @@ namespace Host
 			// Special offers: child 0 is the offers panel; the slots beside it are active from the start, as
 			// SpecialOfferItem.Awake must have run when the offers arrive (children 0 and 1 shown for a live
 			// offer; the picture comes from the server).
-			SpecialOffersScript offers = Obj("SpecialOffers", root).AddComponent<SpecialOffersScript>();
+			// They are under the top bar, which the hub shows, so the offers are fetched once the player is signed up.
+			SpecialOffersScript offers = Obj("SpecialOffers", ui.GamePlayUpperMenu).AddComponent<SpecialOffersScript>();
 			ui.specialOfferPanel.transform.SetParent(offers.transform, false);
 			offers.ItemParent = Obj("Items", offers.gameObject).transform;
 			for (int i = 0; i < 3; i++)
@@ -248,7 +249,8 @@ namespace Host
 			});
 
 			// The task list: an entry per task of the longest list (27); each reads the next task when shown.
-			DynamicScrollView list = Obj("List", ui.TaskPanel_GameObject).AddComponent<DynamicScrollView>();
+			DynamicScrollView list = Obj("TaskList", ui.gameObject, null, false).AddComponent<DynamicScrollView>();
+			ui.TaskListPrefab = list.gameObject;
 			list.scrollContent = (RectTransform)Obj("Content", list.gameObject).transform;
 			for (int i = 1; i <= 27; i++)
 			{

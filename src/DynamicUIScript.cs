@@ -54,6 +54,8 @@ public class DynamicUIScript : MonoBehaviour
     public GameObject Detailed_Information, Detailed_InformationBackground;
     public Text DetailedInformation_Text;
     public GameObject TaskPanel, TaskPanel_GameObject;
+    public GameObject TaskListPrefab;   //the task list, built anew each time the panel shows (its entries remove themselves when hidden)
+    GameObject taskList;
     public GameObject PausePanel;
     public GameObject LoadingScreen;
     public GameObject XPLevelUpPanel;
@@ -182,6 +184,9 @@ public class DynamicUIScript : MonoBehaviour
                 taskCount = 0;
                 TaskPanel.SetActive(true);
                 TaskPanel_GameObject.SetActive(true);
+                Destroy(taskList);
+                taskList = Instantiate(TaskListPrefab, TaskPanel_GameObject.transform);
+                taskList.SetActive(true);
                 break;
 
             case "hideTaskPanel":

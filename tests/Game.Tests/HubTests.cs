@@ -159,22 +159,20 @@ namespace Game.Tests
 			using (var game = new GameRun())
 			{
 				game.StartToHub();
-				// The offers are fetched when the game starts with a token, i.e. from the second start on.
-				game.Start();
-				Player.Wait(7);
-				Assert.Equal("1000", Text("DynamicUI/SpecialOffers/Items/Offer0/CoinText"));
-				Assert.Equal("20", Text("DynamicUI/SpecialOffers/Items/Offer1/GemText"));
-				Assert.True(Shown("DynamicUI/SpecialOffers/Items/Offer0/Coins"));
-				Assert.NotNull(Find("DynamicUI/SpecialOffers/Items/Offer0").GetComponent<Image>().sprite);
+				Player.Wait(1);
+				Assert.Equal("1000", Text("DynamicUI/GamePlayUpperMenu/SpecialOffers/Items/Offer0/CoinText"));
+				Assert.Equal("20", Text("DynamicUI/GamePlayUpperMenu/SpecialOffers/Items/Offer1/GemText"));
+				Assert.True(Shown("DynamicUI/GamePlayUpperMenu/SpecialOffers/Items/Offer0/Coins"));
+				Assert.NotNull(Find("DynamicUI/GamePlayUpperMenu/SpecialOffers/Items/Offer0").GetComponent<Image>().sprite);
 
 				Player.Tap("Hub/SpecialOffers");
-				Assert.True(Shown("DynamicUI/SpecialOffers/specialOfferPanel"));
+				Assert.True(Shown("DynamicUI/GamePlayUpperMenu/SpecialOffers/specialOfferPanel"));
 				int gold = Gold;
-				Player.Tap("DynamicUI/SpecialOffers/Items/Offer0/Buy");
+				Player.Tap("DynamicUI/GamePlayUpperMenu/SpecialOffers/Items/Offer0/Buy");
 				Assert.Equal(gold, Gold);
 
 				UnityPurchasing.AnswerPaid();
-				Player.Tap("DynamicUI/SpecialOffers/Items/Offer0/Buy");
+				Player.Tap("DynamicUI/GamePlayUpperMenu/SpecialOffers/Items/Offer0/Buy");
 				Assert.Equal(gold + 1000, Gold);
 				Assert.Equal("com.buy.specialproduct", (string)Server(game, "/user/inApp/Purchase")[0]["appId"]);
 				game.NoExceptions();
@@ -359,19 +357,24 @@ namespace Game.Tests
 				DynamicUIScript.instance.taskButton.interactable = true;
 				Player.Tap("DynamicUI/taskButton");
 				Player.Wait(0.5f);
-				Assert.Equal("Complete level 1", Text("DynamicUI/TaskPanel_GameObject/List/Content/Task1/TaskText"));
-				Assert.False(Find("DynamicUI/TaskPanel_GameObject/List/Content/Task1/claimButton").GetComponent<Button>().interactable);
-				Assert.Equal("Upgrade Coconut water Cup", Text("DynamicUI/TaskPanel_GameObject/List/Content/Task3/TaskText"));
+				Assert.Equal("Complete level 1", Text("DynamicUI/TaskPanel_GameObject/TaskList(Clone)/Content/Task1/TaskText"));
+				Assert.False(Find("DynamicUI/TaskPanel_GameObject/TaskList(Clone)/Content/Task1/claimButton").GetComponent<Button>().interactable);
+				Assert.Equal("Upgrade Coconut water Cup", Text("DynamicUI/TaskPanel_GameObject/TaskList(Clone)/Content/Task3/TaskText"));
 
-				Player.Tap("DynamicUI/TaskPanel_GameObject/List/Content/Task3/claimButton");
-				Player.Tap("DynamicUI/TaskPanel_GameObject/List/Content/Task3/claimButton");
+				Player.Tap("DynamicUI/TaskPanel_GameObject/TaskList(Clone)/Content/Task3/claimButton");
+				Player.Tap("DynamicUI/TaskPanel_GameObject/TaskList(Clone)/Content/Task3/claimButton");
 				Assert.Equal(600, Gold);
 				Assert.Equal(7, GameRun.Data.getCurrentXP());
 				Assert.True(GameRun.Data.setClaimedStatus("1-TaskArena01-2", true, false));
 				// The server keeps the claim (the restore reads it back).
 				Assert.True((bool)Server(game, "/user-arena/Task/List?arenaNumber=1")[0]["taskList"][2]["isClaimed"]);
 				Player.Wait(2);
-				Assert.Null(Find("DynamicUI/TaskPanel_GameObject/List/Content/Task3"));
+				Assert.Null(Find("DynamicUI/TaskPanel_GameObject/TaskList(Clone)/Content/Task3"));
+				// Shown again, the list is built anew.
+				Player.Tap("DynamicUI/TaskPanel/Close");
+				Player.Tap("DynamicUI/taskButton");
+				Player.Wait(0.5f);
+				Assert.Equal("Complete level 1", Text("DynamicUI/TaskPanel_GameObject/TaskList(Clone)/Content/Task1/TaskText"));
 				game.NoExceptions();
 			}
 		}
