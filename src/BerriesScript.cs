@@ -22,6 +22,8 @@ public class BerriesScript : MonoBehaviour {
 
 	public void fillBerries(int birriesNum)
 	{
+		// The berries present are the tray's children (CurrentBerries was never set, so none were put on it).
+		CurrentBerries = transform.childCount;
 		// The loop is bounded by CurrentBerries, not by the child count, so birriesNum only cuts
 		// it short.
 		for (int i = 0; i < CurrentBerries; i++) {

@@ -99,6 +99,8 @@ public class RedBerriesScript : MonoBehaviour
                 StartCoroutine(MoveToPosition(true));// to order and reset
                 // Child 3 of the customer is hidden once that customer has been served.
                 otherObject.transform.GetChild(3).gameObject.SetActive(false);
+                // The customer pays for the extra item it asked for (nothing called this before).
+                otherObject.GetComponent<CustomerScript>().RemoveOrderExtraFoodFromBoard();
             }
         }
         else

@@ -30,7 +30,8 @@ namespace TouchScript.Gestures
 		{
 			if (phase == TouchPhase.Began)
 			{
-				pressed = isActiveAndEnabled && target != null && target.transform.IsChildOf(transform);
+				// A disabled collider takes no touch (the game disables one to lock a tray or machine).
+				pressed = isActiveAndEnabled && target != null && target.transform.IsChildOf(transform) && !(target.GetComponent<Collider>() is Collider hit && !hit.enabled);
 				if (!pressed)
 					return;
 				pressedObject = target;

@@ -278,6 +278,8 @@ namespace UnityEngine
 			if (ReferenceEquals(obj, null) || obj.destroyed) return;
 			if (obj is GameObject go)
 			{
+				// As in Unity, the tree is disabled first (OnDisable still finds the other components), then destroyed.
+				if (go.activeInHierarchy) Deactivate(go);
 				foreach (Transform child in go.transform.children.ToList()) DestroyNow(child.gameObject);
 				foreach (Component c in go.components.ToList()) if (!(c is Transform)) DestroyNow(c);
 				go.transform.destroyed = true;
@@ -458,18 +460,19 @@ namespace UnityEngine
 		internal static IEnumerable<Collider> ActiveColliders()
 		{
 			foreach (GameObject go in objects)
-				if (!go.destroyed && go.activeInHierarchy)
+				if (!go.destroyed)
 					foreach (Component c in go.components)
-						if (c is Collider col && col.enabled && !col.destroyed) yield return col;
+						if (c is Collider col && col.enabled && !col.destroyed && go.activeInHierarchy) yield return col;
 		}
 
 		static void RunTriggers()
 		{
 			var cols = ActiveColliders().ToList();
+			var bounds = cols.Select(c => c.bounds).ToList();
 			var now = new HashSet<Tuple<Collider, Collider>>();
 			for (int i = 0; i < cols.Count; i++)
 				for (int j = i + 1; j < cols.Count; j++)
-					if ((cols[i].isTrigger || cols[j].isTrigger) && cols[i].bounds.Intersects(cols[j].bounds))
+					if ((cols[i].isTrigger || cols[j].isTrigger) && bounds[i].Intersects(bounds[j]))
 						now.Add(Tuple.Create(cols[i], cols[j]));
 			foreach (var p in now) Trigger(p, touching.Contains(p) ? "OnTriggerStay" : "OnTriggerEnter");
 			foreach (var p in touching.Where(p => !now.Contains(p)).ToList())
