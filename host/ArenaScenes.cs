@@ -217,6 +217,9 @@ namespace Host
 					{
 						case 1: h.FoodLevel1 = dishes; break;
 						case 2: h.FoodLevel2 = dishes; break;
+						case 3: h.FoodLevel3 = dishes; break;
+						case 4: h.FoodLevel4 = dishes; break;
+						case 5: h.FoodLevel5 = dishes; break;
 					}
 				});
 			}
@@ -523,14 +526,439 @@ namespace Host
 				Sound();
 			}
 
-			// (arena 3 here)
+			// Arena 3: the plate stack and four plate places ("plate_1..4", child 0 the plate), the
+			// creams and toppings, four ovens ("Grill-1..4", child 0 the cake), the espresso machine
+			// (one model per upgrade level, each with its cup), the doughnut machine and the level-1
+			// tutorial. The bin, the doughnut machine and the plate stack have the colliders the
+			// tutorial turns off and on (the bin and the machine start off).
+			void Arena03()
+			{
+				Part<SoundManager03Script>(Obj("SoundManager03"));
+				GameObject managerObject = Obj("GameManager");
+				Arena03GameManager m = managerObject.AddComponent<Arena03GameManager>();
+				// A plate's children: 0 the cake, 1 the topping, 2 the steam; its collider reaches above
+				// it, where a cream or topping (lifted by 1 when picked up) is let go.
+				m.foodPlacesObject = Enumerable.Range(0, 4).Select(i =>
+				{
+					GameObject spot = Spot("plate_" + (i + 1), kitchen, 2 * i, 8);
+					GameObject plate = Piece("FoodGroup", spot, 2 * i, 8, null, false, 3);
+					plate.GetComponent<BoxCollider>().size = new Vector3(1.5f, 2.5f, 1f);
+					Item<OnTriggerOtherObjectArena03>(plate, p => p.canMove = true);
+					return spot;
+				}).ToArray();
+				m.FoodOnTable = m.foodPlacesObject.Select(s => s.transform.GetChild(0).gameObject).ToArray();
+				GameObject plates = Tappable("PlateStack", kitchen, -2, 8);
+				Part<OnClickEnabledArena03>(plates, d => d.items = m.foodPlacesObject.ToList());
+				m.CakeBase = plates.GetComponent<BoxCollider>();
+				m.CakeOnTable = plates.GetComponent<SpriteRenderer>();
 
-			// (arenas 4 and 5 here)
+				// The ovens: the cake (children: cake, topping, steam, smoke) and the oven's door window.
+				m.OvenWindowCoocking = new GameObject[4];
+				m.OvenClosedWindow = new SpriteRenderer[4];
+				m.OvenOpenWindow = new SpriteRenderer[4];
+				m.OvenForCoocking = Enumerable.Range(0, 4).Select(i =>
+				{
+					GameObject grill = At(Obj("Grill-" + (i + 1), kitchen), 2 * i, 4);
+					grill.AddComponent<BoxCollider>().size = new Vector3(1.5f, 1.5f, 1f);
+					grill.AddComponent<FireGrillScriptArena03>();
+					m.OvenWindowCoocking[i] = At(Obj("OvenWindow-" + (i + 1), kitchen), 2 * i, 4);
+					m.OvenClosedWindow[i] = Add<SpriteRenderer>("DoorClosed", m.OvenWindowCoocking[i]);
+					m.OvenOpenWindow[i] = Add<SpriteRenderer>("DoorOpen", m.OvenWindowCoocking[i], false);
+					GameObject cake = Piece("Cake", grill, 2 * i, 4, null, false);
+					SpriteRenderer[] parts = { Add<SpriteRenderer>("CakeBase", cake), Add<SpriteRenderer>("Topping", cake, false), Add<SpriteRenderer>("CookingSteam", cake), Add<SpriteRenderer>("CookingBurnSmoke", cake, false) };
+					Item<CakeScriptArena03>(cake, c =>
+					{
+						c.myRenderer = parts[0];
+						c.toppingsRenderer = parts[1];
+						c.CookingSteam = parts[2].gameObject;
+						c.CookingBurnSmoke = parts[3].gameObject;
+						c.GlowRenderer = cake.GetComponent<SpriteRenderer>();
+						c.DoorClosed = m.OvenClosedWindow[i].gameObject;
+						c.DoorOpen = m.OvenOpenWindow[i].gameObject;
+					});
+					return grill;
+				}).ToArray();
+
+				// Creams (child 0 the spoon in the bowl, child 1 the cream it carries) and toppings
+				// (child 0 shown while carried); all but butter cream open with a level.
+				SpriteRenderer Serving(string name, GameObject parent, float x, ExtraFoodScriptArena03.ItemType type, bool cream)
+				{
+					GameObject go = Piece(name, parent, x, 0);
+					SpriteRenderer first = Add<SpriteRenderer>(cream ? "Spoon" : "Carried", go);
+					if (cream) Add<SpriteRenderer>("Cream", go, false);
+					else first.enabled = false;
+					return Item<ExtraFoodScriptArena03>(go, t => { t.myItemType = type; t.canMove = true; }).GetComponent<SpriteRenderer>();
+				}
+				m.VanillaCreamBowlObject = Obj("VanillaStation", kitchen, null, false);
+				m.ChocolateCreamObject = Obj("ChocolateStation", kitchen, null, false);
+				m.StrawBerriesPlateObject = Obj("StrawberriesStation", kitchen, null, false);
+				m.CandyPlateObject = Obj("CandyStation", kitchen, null, false);
+				m.BoneCandyPlateObject = Obj("BoneCandyStation", kitchen, null, false);
+				m.ButterSurvingCreamSpoonOnTable = Serving("ButterServingSpoon", kitchen, 10, ExtraFoodScriptArena03.ItemType.ButterScotchCream, true);
+				m.Cream = m.ButterSurvingCreamSpoonOnTable.GetComponent<BoxCollider>();
+				m.VanillaSurvingCreamSpoonOnTable = Serving("VanillaServingSpoon", m.VanillaCreamBowlObject, 12, ExtraFoodScriptArena03.ItemType.VanillaCream, true);
+				m.ChocolateSurvingCreamSpoonOnTable = Serving("ChocolateServingSpoon", m.ChocolateCreamObject, 14, ExtraFoodScriptArena03.ItemType.ChocolateCream, true);
+				m.StrawBerriesServingOnTable = Serving("TopingsStrawberriesServing", m.StrawBerriesPlateObject, 16, ExtraFoodScriptArena03.ItemType.StrawBerries, false);
+				m.CandyServingOnTable = Serving("TopingsCandyServing", m.CandyPlateObject, 18, ExtraFoodScriptArena03.ItemType.Candy, false);
+				m.BoneCandyServingOnTable = Serving("TopingsBoneCandyServing", m.BoneCandyPlateObject, 20, ExtraFoodScriptArena03.ItemType.BoneCandy, false);
+
+				// The espresso machine: one model per upgrade level, each with the cup it fills.
+				GameObject espresso = At(Obj("EspressoMachine", kitchen), 22, 0);
+				EspressoMachineHandlerScriptArena03 drinks = Part<EspressoMachineHandlerScriptArena03>(espresso);
+				m.EspressoMachine = Enumerable.Range(0, 4).Select(i => Obj("Model" + i, espresso, null, false)).ToArray();
+				GlassScriptArena03[] cups = m.EspressoMachine.Select(model =>
+				{
+					GameObject cup = Piece("CupBlank", model, 22, 8, null, true, 1);
+					cup.transform.GetChild(0).gameObject.SetActive(false);
+					Part<OnTriggerOtherObjectArena03>(cup, c => { c.JuiceBool = true; c.myType = LevelManagerScript.Orders03.JUICE; });
+					return Item<GlassScriptArena03>(cup, g => g.drinkScript = drinks);
+				}).ToArray();
+				m.EspressoCup = cups.Select(c => c.GetComponent<SpriteRenderer>()).ToArray();
+				m.glassForceFill01 = cups[0];
+				m.glassForceFill02 = cups[1];
+				m.glassForceFill03 = cups[2];
+				m.glassForceFill04 = cups[3];
+
+				// The doughnut machine (one model per upgrade level) and the three places it fills.
+				m.DoughNuts = Enumerable.Range(0, 3).Select(i =>
+				{
+					GameObject spot = Spot("DoNutSpot" + i, kitchen, 26 + 2 * i, 8);
+					Item<OnTriggerOtherObjectArena03>(Piece("DoNut", spot, 26 + 2 * i, 8, null, false), d => { d.DoNutBool = true; d.myType = LevelManagerScript.Orders03.DONUTS; d.canMove = true; });
+					return spot;
+				}).ToArray();
+				m.DoughNut = m.DoughNuts.Select(s => s.transform.GetChild(0).GetComponent<SpriteRenderer>()).ToArray();
+				GameObject machine = Tappable("DoNutMachine", kitchen, 28, 0);
+				m.DoughNutMachine = Enumerable.Range(0, 4).Select(i => Obj("Model" + i, machine, null, false)).ToArray();
+				Part<OnClickEnabledArena03>(machine, d => { d.items = m.DoughNuts.ToList(); d.doNutmachine = Part<DoNutMachineArena03>(machine); });
+				m.DoNutMachine = machine.GetComponent<BoxCollider>();
+				m.DoNutMachine.enabled = false;
+
+				m.DustBin = Bin<DustBinArena03>("dustbin_main", null).GetComponent<BoxCollider>();
+				m.DustBin.enabled = false;
+				m.ExtraFoodBerrySpriteRenderer = Berries();
+				Fill(m, new Dictionary<string, int> { { "tutorial", 11 } });
+				// The customers' dishes: a cake whose children 0-5 are the three cakes and three
+				// toppings an order turns on, the espresso and the doughnut.
+				GameObject cakeDish = Obj("CakeDish", prefabs);
+				cakeDish.AddComponent<SpriteRenderer>();
+				cakeDish.AddComponent<DestroyScript>();
+				foreach (string part in new[] { "ButterCake", "VanillaCake", "ChocolateCake", "StrawBerries", "Candy", "BoneCandy" }) Obj(part, cakeDish, null, false);
+				Handler(Customers(), TableCoins(Gui()), new[] { cakeDish }.Concat(Dishes(2)).ToArray());
+				Sound();
+			}
+
+			// Arena 4: pizza bases from the crust dispensers, the toppings, ovens "Grill-1..4" where
+			// pizzas bake and burn, square and round plates (plateSQ_N, plateCircle_N), juice cups and
+			// the fries machine with its repair. A pizza's children: 0 the base, 1-6 the toppings by
+			// code (cheese, sauce, pepperoni, capsicum, olives, onions), 7 the steam.
+			void Arena04()
+			{
+				Part<SoundManagerScriptArena04>(Obj("SoundManagerArena04"));
+				GameObject managerObject = Obj("GameManager");
+				Arena04GameManager m = managerObject.AddComponent<Arena04GameManager>();
+				string[] layers = { "PizzaBaseRenderer", "ChessseRenderer", "SauceRenderer", "PepperoniRenderer", "CapsicumRenderer", "OlivesRenderer", "OnionsRenderer" };
+				GameObject Pizza(string name, GameObject parent, float x, float y, bool active)
+				{
+					GameObject go = Piece(name, parent, x, y, null, active);
+					for (int i = 0; i < 7; i++) Add<SpriteRenderer>(layers[i], go, i == 0);
+					Obj("Steam", go, null, false);
+					return go;
+				}
+				// The pizza's seven layer renderers, by field name (both pizza scripts have them).
+				void Layers(Component c)
+				{
+					for (int i = 0; i < 7; i++) c.GetType().GetField(layers[i]).SetValue(c, c.transform.GetChild(i).GetComponent<SpriteRenderer>());
+				}
+				// A raw pizza on a table, or a baked one on a plate.
+				OnTriggerOtherObjectArena04 Raw(string name, GameObject spot, bool square)
+				{
+					GameObject go = Pizza(name, spot, spot.transform.position.x, spot.transform.position.y, false);
+					return Item<OnTriggerOtherObjectArena04>(go, p => { p.SquarePizzaBool = square; p.canMove = true; p.SteamLow = go.transform.GetChild(7).gameObject; Layers(p); });
+				}
+				// A pizza in an oven: child 1 carries the glow animator, child 7 the steam, smoke and glow.
+				void Oven(GameObject grill, bool square)
+				{
+					GameObject go = Pizza(square ? "SquarePizza" : "RoundPizza", grill, grill.transform.position.x, grill.transform.position.y, false);
+					go.transform.GetChild(1).gameObject.AddComponent<Animator>();
+					GameObject effects = go.transform.GetChild(7).gameObject;
+					effects.SetActive(true);
+					Item<PIzzaScriptArena04>(go, p =>
+					{
+						p.SquarePizzaBool = square;
+						p.cookedItemColorChange = 0.5f;
+						p.CookingSteam = Add<SpriteRenderer>("CookingSteam", effects).gameObject;
+						p.CookingBurnSmoke = Obj("CookingBurnSmoke", effects, null, false);
+						p.GlowRenderer = Add<SpriteRenderer>("Glow", effects);
+						Layers(p);
+					});
+				}
+				GameObject[] Tables(string kind, float x0, bool square)
+				{
+					return Enumerable.Range(0, 3).Select(i =>
+					{
+						GameObject spot = Spot(kind + "Table" + i, kitchen, x0 + 2 * i, 8);
+						// Taller than a piece: a topping is held 1 above the finger.
+						Raw("FoodGroup", spot, square).GetComponent<BoxCollider>().size = new Vector3(1.5f, 2.5f, 1f);
+						return spot;
+					}).ToArray();
+				}
+				OnClickEnabledArena04 Dispenser(string name, GameObject parent, float x, GameObject[] items)
+				{
+					return Part<OnClickEnabledArena04>(Tappable(name, parent, x, 0), d => d.items = items.ToList());
+				}
+				SpriteRenderer Topping(string name, GameObject parent, float x, ExtraFoodScriptArena04.ItemType type)
+				{
+					GameObject go = Piece(name, parent, x, 0, null, true, type == ExtraFoodScriptArena04.ItemType.Sauce ? 2 : 1);
+					return Item<ExtraFoodScriptArena04>(go, t => { t.myItemType = type; t.canMove = true; }).GetComponent<SpriteRenderer>();
+				}
+				GameObject Station(string name) { return Obj(name, kitchen, null, false); }
+
+				m.SquarePizzaTableTop = Tables("Square", 0, true);
+				m.RoundPizzaTableTop = Tables("Round", 7, false);
+				m.FoodOnTable = m.SquarePizzaTableTop.Concat(m.RoundPizzaTableTop).Select(s => s.transform.GetChild(0).gameObject).ToArray();
+				m.SquarePizzaBaseOnTableSpriteRenderer = Dispenser("SquareCrust", kitchen, 0, m.SquarePizzaTableTop).GetComponent<SpriteRenderer>();
+				m.RoundPizzaBaseCrustOnTableObj = Station("RoundCrustStation");
+				m.RoundPizzaBaseOnTableSpriteRenderer = Dispenser("RoundCrust", m.RoundPizzaBaseCrustOnTableObj, 7, m.RoundPizzaTableTop).GetComponent<SpriteRenderer>();
+				m.ServingCheeseSpriteRenderer = Topping("CheeseServing", kitchen, 13, ExtraFoodScriptArena04.ItemType.Cheese);
+				m.TomatoPureeOnTableObj = Station("SauceStation");
+				m.ServingsauceSpriteRenderer = Topping("SauceServingSpoon", m.TomatoPureeOnTableObj, 15, ExtraFoodScriptArena04.ItemType.Sauce);
+				m.PepperoniOnTableObj = Station("PepperoniStation");
+				m.ServingPepperoniSpriteRenderer = Topping("PepperoniServing", m.PepperoniOnTableObj, 17, ExtraFoodScriptArena04.ItemType.Pepperoni);
+				m.CapsicumOnTableObj = Station("CapsicumStation");
+				m.ServingCapsicumSpriteRenderer = Topping("CapsicumServing", m.CapsicumOnTableObj, 19, ExtraFoodScriptArena04.ItemType.Capsicum);
+				m.OlivesOnTableObj = Station("OlivesStation");
+				m.ServingOlivesSpriteRenderer = Topping("OlivesServing", m.OlivesOnTableObj, 21, ExtraFoodScriptArena04.ItemType.Olives);
+				m.OnionOnTableObj = Station("OnionsStation");
+				m.ServingOnionsSpriteRenderer = Topping("OnionsServing", m.OnionOnTableObj, 23, ExtraFoodScriptArena04.ItemType.Onions);
+
+				// The ovens (the first one always there, the others by upgrade): child 0 bakes a square
+				// pizza, child 1 a round one. Baked pizzas go to plates of their shape.
+				m.OvenForCoocking = Enumerable.Range(1, 4).Select(n =>
+				{
+					GameObject grill = At(Obj("Grill-" + n, kitchen, null, n == 1), 3 * (n - 1), 4);
+					grill.AddComponent<SpriteRenderer>();
+					grill.AddComponent<BoxCollider>().size = new Vector3(2f, 2f, 1f);
+					Oven(grill, true);
+					Oven(grill, false);
+					return grill;
+				}).ToArray();
+				for (int i = 0; i < 6; i++)
+				{
+					bool square = i < 3;
+					GameObject plate = At(Obj((square ? "plateSQ_" : "plateCircle_") + (i % 3 + 1), kitchen), 15 + 2 * i, 12);
+					plate.AddComponent<SpriteRenderer>();
+					plate.AddComponent<BoxCollider>().size = new Vector3(1.5f, 1.5f, 1f);
+					Raw("PlatePizza", plate, square);
+				}
+
+				// The fries machine: one model per upgrade level, the places its batch fills, the repair.
+				GameObject potato = Tappable("PatotoMachine", kitchen, 27, 0);
+				m.PotatoMachine = Enumerable.Range(0, 4).Select(i => Obj("Model" + i, potato, null, false)).ToArray();
+				m.Potato = Enumerable.Range(0, 3).Select(i =>
+				{
+					GameObject spot = Spot("PotatoSpot" + i, kitchen, 27 + 2 * i, 8);
+					Item<OnTriggerOtherObjectArena04>(Piece("Patoto", spot, 27 + 2 * i, 8, null, false), f => { f.DoNutBool = true; f.myType = LevelManagerScript.Orders04.POTATO; f.canMove = true; });
+					return spot;
+				}).ToArray();
+				m.PotatoSpriteRenderer = m.Potato.Select(s => s.transform.GetChild(0).GetComponent<SpriteRenderer>()).ToArray();
+				Part<OnClickEnabledArena04>(potato, d =>
+				{
+					d.items = m.Potato.ToList();
+					d.potatoMachine = Part<PotatoMachineArena04>(Obj("Machine", potato));
+					d.CorrectButton = Btn("CorrectButton", potato, d.MachineReapir, false);
+				});
+
+				// Juice: the machine (one model per upgrade level) and two cups it fills (a root made after
+				// the manager, whose upgrade values the cups read as they start).
+				GameObject drinkRoot = Obj("Drinks");
+				GameObject juiceMachine = At(Obj("JuiceMachine", drinkRoot), 35, 0);
+				m.JuiceMachine = Enumerable.Range(0, 4).Select(i => Obj("Model" + i, juiceMachine, null, false)).ToArray();
+				JuiceMachineHandlerScriptArena04 drinks = Part<JuiceMachineHandlerScriptArena04>(juiceMachine);
+				m.JuiceCup = Enumerable.Range(0, 2).Select(i =>
+				{
+					GameObject cup = Piece("CupBlank" + i, drinkRoot, 35 + 2 * i, 8, null, true, 1);
+					cup.transform.GetChild(0).gameObject.SetActive(false);
+					Part<OnTriggerOtherObjectArena04>(cup, c => { c.JuiceBool = true; c.myType = LevelManagerScript.Orders04.JUICE; });
+					return Item<GlassScriptArena04>(cup, g => g.drinkScript = drinks).GetComponent<SpriteRenderer>();
+				}).ToArray();
+
+				Bin<DustBinArena04>("dustbin_main", null);
+				m.ExtraFoodBerrySpriteRenderer = Berries();
+				Fill(m);
+				// The customers' dishes: 0 square pizza, 1 round pizza (children 2-6 the toppings an
+				// order turns on), 2 juice, 3 fries.
+				GameObject[] dishes = Enumerable.Range(0, 4).Select(i =>
+				{
+					GameObject dish = Obj("Dish" + i, prefabs);
+					dish.AddComponent<SpriteRenderer>();
+					dish.AddComponent<DestroyScript>();
+					for (int k = 0; k < 7; k++) Obj("Layer" + k, dish, null, k < 2);
+					return dish;
+				}).ToArray();
+				Handler(Customers(), TableCoins(Gui()), dishes);
+				Sound();
+			}
+
+			// Arena 5: plates (plate_1..6), caramel/cherry/dates ice creams started on pans, the
+			// chillers, candy/sauce/cactus toppings, iced tea, the camel-milk machine with its repair,
+			// the automatic machine and the level-1 tutorial (its touch areas start off). A plate's
+			// children: 0 the plate, 1-3 the ice creams, 4-6 candy, sauce and cactus, 7 its shadow.
+			void Arena05()
+			{
+				Part<SoundManagerScriptArena05>(Obj("SoundManagerArena05"));
+				GameObject managerObject = Obj("GameManager");
+				Arena05GameManager m = managerObject.AddComponent<Arena05GameManager>();
+				// An ice cream on a pan, in a chiller or in the automatic machine: its cap, steam and pick-up steam.
+				IceCreamScriptArena05 IceCream(string name, GameObject parent, float x, float y, IceCreamScriptArena05.PlaceCookingItems place, bool chiller, bool machine)
+				{
+					GameObject go = Piece(name, parent, x, y, null, chiller);
+					SpriteRenderer cap = Add<SpriteRenderer>("Cap", go);
+					cap.gameObject.AddComponent<Animator>();
+					GameObject steam = Obj("CookingSteam", go, null, false);
+					Add<ParticleSystem>("Particles", steam);
+					return Item<IceCreamScriptArena05>(go, c =>
+					{
+						c.myPlacement = place;
+						c.isOnwarmer = chiller;
+						c.IsAutomaticMachineEnable = machine;
+						c.cookedItemColorChange = 0.5f;
+						c.myRenderer = go.GetComponent<SpriteRenderer>();
+						c.capRenderer = cap;
+						c.CookingSteam = steam;
+						c.pickUpSteam = Obj("PickUpSteam", go, null, false);
+					});
+				}
+				GameObject[] Pans(string kind, float x0)
+				{
+					var place = (IceCreamScriptArena05.PlaceCookingItems)System.Enum.Parse(typeof(IceCreamScriptArena05.PlaceCookingItems), kind + "OnPan");
+					return Enumerable.Range(0, 4).Select(i =>
+					{
+						GameObject pan = Spot(kind + "Pan" + i, m.ChillerBurners, x0 + 2 * i, 4);
+						IceCream(kind + "IceCream", pan, x0 + 2 * i, 4, place, false, false);
+						return pan;
+					}).ToArray();
+				}
+				OnClickEnabledArena05 Dispenser(string name, GameObject parent, float x, float y, GameObject[] items)
+				{
+					return Part<OnClickEnabledArena05>(Tappable(name, parent, x, y), c => c.items = items.ToList());
+				}
+				SpriteRenderer Topping(string name, GameObject parent, float x, ExtraFoodScriptArena05.ItemType type)
+				{
+					GameObject go = Piece(name, parent, x, 0, null, true, type == ExtraFoodScriptArena05.ItemType.Sauce ? 2 : 1);
+					return Item<ExtraFoodScriptArena05>(go, t => { t.myItemType = type; t.canMove = true; }).GetComponent<SpriteRenderer>();
+				}
+
+				m.foodPlacesObject = Enumerable.Range(1, 6).Select(n =>
+				{
+					GameObject spot = Spot("plate_" + n, kitchen, 2 * (n - 1), 8);
+					// Taller than a piece: a topping is held 1 and a plate 0.7 above the finger.
+					spot.GetComponent<BoxCollider>().size = new Vector3(1.5f, 2.5f, 1f);
+					Item<OnTriggerOtherObjectArena05>(Piece("FoodGroup", spot, 2 * (n - 1), 8, null, false, 8), p => p.canMove = true).GetComponent<BoxCollider>().size = new Vector3(1.5f, 2.5f, 1f);
+					return spot;
+				}).ToArray();
+				m.FoodOnTable = m.foodPlacesObject.Select(s => s.transform.GetChild(0).gameObject).ToArray();
+				SpriteRenderer[] Layer(int k) { return m.FoodOnTable.Select(p => p.transform.GetChild(k).GetComponent<SpriteRenderer>()).ToArray(); }
+				m.Plate = Layer(0);
+				m.CaramelIceCream = Layer(1);
+				m.CherryIceCream = Layer(2);
+				m.DatesIceCream = Layer(3);
+				m.chocolateCandy = Layer(4);
+				m.Syrup = Layer(5);
+				m.cactusCandy = Layer(6);
+				OnClickEnabledArena05 plates = Dispenser("PlateStack", kitchen, -2, 8, m.foodPlacesObject);
+				m.plateOnTable = plates.GetComponent<SpriteRenderer>();
+				m.PlateBase = plates.GetComponent<BoxCollider>();
+
+				m.ChillerBurners = Obj("Pans", kitchen);
+				m.CaramelIcePans = Pans("Caramel", 0);
+				m.CherryIcePans = Pans("Cherry", 9);
+				m.DatesIcePans = Pans("Dates", 18);
+				m.CaramelIceCreamPotOnTable = Obj("CaramelStation", kitchen, null, false);
+				m.CherryIceCreamPotOnTable = Obj("CherryStation", kitchen, null, false);
+				m.DatesIceCreamPotOnTable = Obj("DatesStation", kitchen, null, false);
+				OnClickEnabledArena05 caramel = Dispenser("CaramelIceCreamOnTable", m.CaramelIceCreamPotOnTable, 0, 0, m.CaramelIcePans);
+				m.CaramelIceCreamOnTable = caramel.GetComponent<SpriteRenderer>();
+				m.IceBase = caramel.GetComponent<BoxCollider>();
+				m.CherryIceCreamOnTable = Dispenser("CherryIceCreamOnTable", m.CherryIceCreamPotOnTable, 9, 0, m.CherryIcePans).GetComponent<SpriteRenderer>();
+				m.DatesIceCreamOnTable = Dispenser("DatesIceCreamOnTable", m.DatesIceCreamPotOnTable, 18, 0, m.DatesIcePans).GetComponent<SpriteRenderer>();
+				// The chillers (by upgrade): children 0-2 hold a caramel, cherry or dates ice cream.
+				m.foodWarmers = Enumerable.Range(0, 4).Select(i =>
+				{
+					GameObject c = At(Obj("Chiller", kitchen, null, false), 27 + 2 * i, 4);
+					c.AddComponent<SpriteRenderer>();
+					c.AddComponent<BoxCollider>().size = new Vector3(1.5f, 1.5f, 1f);
+					c.AddComponent<Arena05FoodWarmers>();
+					foreach (string kind in new[] { "Caramel", "Cherry", "Dates" })
+						IceCream(kind + "IceCream", Obj(kind, c, null, false), 27 + 2 * i, 4, (IceCreamScriptArena05.PlaceCookingItems)System.Enum.Parse(typeof(IceCreamScriptArena05.PlaceCookingItems), kind + "OnWarmer"), true, false);
+					Add<SpriteRenderer>("Base", c);
+					return c;
+				}).ToArray();
+
+				m.chocolateCandyServingSpriterenderer = Topping("candySeving", kitchen, 22, ExtraFoodScriptArena05.ItemType.Candy);
+				m.IceBall = m.chocolateCandyServingSpriterenderer.GetComponent<BoxCollider>();
+				m.SyrupServingSpriterenderer = Topping("sauceIceServing", kitchen, 24, ExtraFoodScriptArena05.ItemType.Sauce);
+				m.Cream = m.SyrupServingSpriterenderer.GetComponent<BoxCollider>();
+				m.CactusCandyOnPlateObject = Obj("CactusStation", kitchen, null, false);
+				m.cactusCandyServingSpriterenderer = Topping("cactusServing", m.CactusCandyOnPlateObject, 26, ExtraFoodScriptArena05.ItemType.CactusCandy);
+
+				// Iced tea: the machine (one model per upgrade level) and two cups it fills (a root made
+				// after the manager, whose upgrade values the cups read as they start).
+				GameObject drinkRoot = Obj("Drinks");
+				GameObject tea = At(Obj("IceTeaMachine", drinkRoot), 35, 0);
+				m.IceTeaMachine = Enumerable.Range(0, 4).Select(i => Obj("Model" + i, tea, null, false)).ToArray();
+				JuiceMachineHandlerScriptArena05 drinks = Part<JuiceMachineHandlerScriptArena05>(tea);
+				for (int i = 0; i < 2; i++)
+				{
+					GameObject cup = Piece("CupBlank" + i, drinkRoot, 35 + 2 * i, 8, null, true, 1);
+					cup.transform.GetChild(0).gameObject.SetActive(false);
+					Part<OnTriggerOtherObjectArena05>(cup, c => { c.JuiceBool = true; c.myType = LevelManagerScript.Orders05.ICETEA; });
+					Item<GlassScriptArena05>(cup, g => g.drinkScript = drinks);
+				}
+
+				// The camel-milk machine (from level 23): the dispenser, one model per upgrade level,
+				// the glasses its batch fills, the repair.
+				m.CamelMilkMachineObject = Obj("CamelStation", kitchen, null, false);
+				GameObject machine = Obj("CamelMachine", m.CamelMilkMachineObject);
+				m.CamelMilkMachine = Enumerable.Range(0, 4).Select(i => Obj("Model" + i, machine, null, false)).ToArray();
+				m.camelMilkGlassesOnTable = Enumerable.Range(0, 3).Select(i =>
+				{
+					GameObject spot = Spot("MilkSpot" + i, m.CamelMilkMachineObject, 39 + 2 * i, 8);
+					Item<OnTriggerOtherObjectArena05>(Piece("CamelMilkCup", spot, 39 + 2 * i, 8, null, false), c => { c.IceCreamBool = true; c.myType = LevelManagerScript.Orders05.CAMELMILK; c.canMove = true; });
+					return spot;
+				}).ToArray();
+				m.camelMilkOnTable = m.camelMilkGlassesOnTable.Select(s => s.transform.GetChild(0).GetComponent<SpriteRenderer>()).ToArray();
+				Part<OnClickEnabledArena05>(Tappable("CamelMilkDispencer", m.CamelMilkMachineObject, 41, 0), d =>
+				{
+					d.items = m.camelMilkGlassesOnTable.ToList();
+					d.camelMilk = Part<CamelMilkMachineArena05>(machine);
+					d.CorrectButton = Btn("CorrectButton", d.gameObject, d.MachineReapir, false);
+				});
+
+				// The automatic machine (when owned) makes the three ice creams in place of the pans.
+				m.AutoMachine = Obj("AutomaticMachine", kitchen, null, false);
+				Part<AutomaticMachineScriptArena05>(m.AutoMachine, a =>
+				{
+					a.CaramelIceCream = IceCream("CaramelIceCream", At(Obj("CaramelSlot", m.AutoMachine), 0, 4), 0, 4, IceCreamScriptArena05.PlaceCookingItems.CaramelOnPan, false, true).gameObject;
+					a.CherryIceCream = IceCream("CherryIceCream", At(Obj("CherrySlot", m.AutoMachine), 9, 4), 9, 4, IceCreamScriptArena05.PlaceCookingItems.CherryOnPan, false, true).gameObject;
+					a.DatesIceCream = IceCream("DatesIceCream", At(Obj("DatesSlot", m.AutoMachine), 18, 4), 18, 4, IceCreamScriptArena05.PlaceCookingItems.DatesOnPan, false, true).gameObject;
+				});
+
+				m.DustBin = Bin<DustBinArena05>("dustbin_main", null).GetComponent<BoxCollider>();
+				// The tutorial's touch areas start off; the manager turns them on once it is done.
+				foreach (BoxCollider area in new[] { m.DustBin, m.Cream, m.IceBall, m.PlateBase, m.IceBase }) area.enabled = false;
+				m.ExtraFoodBerrySpriteRenderer = Berries();
+				Fill(m, new Dictionary<string, int> { { "foodPlacesObjectLock", 6 }, { "foodPlacesObjectLockAnimation", 6 }, { "tutorial", 7 } });
+				Handler(Customers(), TableCoins(Gui()), Dishes(5));
+				Sound();
+			}
 
 			switch (arena)
 			{
 				case 1: Arena01(); break;
 				case 2: Arena02(); break;
+				case 3: Arena03(); break;
+				case 4: Arena04(); break;
+				case 5: Arena05(); break;
 			}
 		}
 	}

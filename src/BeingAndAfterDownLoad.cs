@@ -126,7 +126,7 @@ public class BeingAndAfterDownLoad : MonoBehaviour
 			if (FindBundleInPath (_path))
 			{
 				spriteDownloadedBeach = true;
-				LoadSpritesFromAssetBundle ();
+				LoadSpritesFromAssetBundleBeach ();
 			} 
 			else
 			{

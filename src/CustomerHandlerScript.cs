@@ -595,11 +595,11 @@ public class CustomerHandlerScript : MonoBehaviour
     {
         GUIScript.instance.ticticAudioSource.Stop();
         TimerImage.color = Color.red;
-        // After the ad offer has been used once, the spawn coroutine is not stopped here. It has
-        // already ended by itself when its countdown ran out.
+        // When all orders are done, the countdown is stopped here; at time over it has already
+        // ended by itself. After the ad offer has been used once, nothing is stopped here.
         if (!levelFailedAds)
         {
-            if (overThings.Contains("timeOver"))
+            if (!overThings.Contains("timeOver"))
             {
                 StopCoroutine(startCustomers);
             }

@@ -475,8 +475,9 @@ namespace UnityEngine
 					if ((cols[i].isTrigger || cols[j].isTrigger) && bounds[i].Intersects(bounds[j]))
 						now.Add(Tuple.Create(cols[i], cols[j]));
 			foreach (var p in now) Trigger(p, touching.Contains(p) ? "OnTriggerStay" : "OnTriggerEnter");
+			// As in Unity, a pair whose collider was disabled, deactivated or destroyed sends no exit.
 			foreach (var p in touching.Where(p => !now.Contains(p)).ToList())
-				if (!p.Item1.destroyed && !p.Item2.destroyed) Trigger(p, "OnTriggerExit");
+				if (cols.Contains(p.Item1) && cols.Contains(p.Item2)) Trigger(p, "OnTriggerExit");
 			touching.Clear();
 			touching.UnionWith(now);
 		}
