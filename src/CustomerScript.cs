@@ -269,6 +269,7 @@ public class CustomerScript : MonoBehaviour
         // a is the share of patience left. For example, 6 s waited out of 20 s gives rate 0.3 and
         // a 0.7, which is the third band.
         a = 1f - a;
+        sliderValue = a;
         // Under a quarter left means red and expressions[3]. The expressions array needs at least
         // four sprites.
         if (a < 0.25f)
@@ -2355,7 +2356,7 @@ public class CustomerScript : MonoBehaviour
     IEnumerator removeOrder02FromBoard(LevelManagerScript.Orders02 orderNo)
     {
         orderAchivement = (int)orderNo;
-        if (orderAchivement == 5)
+        if (orderAchivement == 25)
         {
             GlobalDataHandler.instance.setSellDrinks();
         }
@@ -2790,7 +2791,7 @@ public class CustomerScript : MonoBehaviour
     {
         Debug.Log("Order Number is   " + orderNo);
         orderAchivement = (int)orderNo;
-        if (orderAchivement == 5)
+        if (orderAchivement == 65)
         {
             GlobalDataHandler.instance.setSellDrinks();
         }
@@ -3055,8 +3056,6 @@ public class CustomerScript : MonoBehaviour
             {
                 GlobalDataHandler.instance.setTipEarned(Bonus);
             }
-            // sliderValue is never assigned in this class, so on arena "3" this counts every
-            // leaving customer as unhappy.
             if (DynamicUIScript.instance.ArenaNum == "3" && sliderValue < 0.25f)
             {
                 GlobalDataHandler.instance.setUnHappyCustomer();

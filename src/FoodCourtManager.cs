@@ -909,7 +909,7 @@ public class FoodCourtManager : MonoBehaviour
                         returnValues += 1;
                     }
                 }
-                returnValues = ((returnValues * 100) / 18);
+                returnValues = ((returnValues * 100) / 17);
                 break;
         }
         return returnValues;
@@ -954,7 +954,7 @@ public class FoodCourtManager : MonoBehaviour
                     returnValues += GlobalDataHandler.instance.setUpgradeStatus(DynamicUIScript.instance.ArenaNum + "-PizzaFoodUpgrades-" + i, 0, false);
                 }
 
-                returnValues = ((returnValues * 100) / 27);
+                returnValues = ((returnValues * 100) / 30);
                 return returnValues;
             case "5":
                 for (int i = 0; i < 9; i++)

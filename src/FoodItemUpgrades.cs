@@ -532,7 +532,7 @@ public class FoodItemUpgrades : MonoBehaviour
                     UpgradeBox.SetActive(true);
 
                     // The button is re-shown only when no location lock is displaying its hint.
-                    if(upgrade < 4 && !UnlockText.gameObject.activeSelf)
+                    if(upgrade < 3 && !UnlockText.gameObject.activeSelf)
                     UpgradeButton.gameObject.SetActive(true);
 
                     switch (upgrade) {

@@ -239,7 +239,7 @@ public static class FoodManagerAssistance
 				switch (temp [1]) {
 				case 3:return LevelManagerScript.Orders03.CAKEVANILLA_STRAWBERRIES;
 				case 4:return LevelManagerScript.Orders03.CAKEVANILLA_CANDY;
-				case 5:return LevelManagerScript.Orders03.CAKEVANILLA_STRAWBERRIES;
+				case 5:return LevelManagerScript.Orders03.CAKEVANILLA_BONECANDY;
 				} break;
 			case 2:
 				switch (temp [1])
@@ -487,7 +487,7 @@ public static class FoodManagerAssistance
 								if(SquarePizzaBool==true)
 									return LevelManagerScript.Orders04.PIZZACHEESE_PEPPERONI_CAPSICUM_ONIONS;
 								else
-									return LevelManagerScript.Orders04.PIZZACHEESE_PEPPERONI_CAPSICUM_ONIONS;
+									return LevelManagerScript.Orders04.ROUNDPIZZACHEESE_PEPPERONI_CAPSICUM_ONIONS;
 							}
 						}
 						break;
@@ -496,7 +496,7 @@ public static class FoodManagerAssistance
 								if(SquarePizzaBool==true)
 									return LevelManagerScript.Orders04.PIZZACHEESE_PEPPERONI_OLIVES_ONIONS;
 								else
-									return LevelManagerScript.Orders04.PIZZACHEESE_PEPPERONI_OLIVES_ONIONS;
+									return LevelManagerScript.Orders04.ROUNDPIZZACHEESE_PEPPERONI_OLIVES_ONIONS;
 							}
 						}
 						break;
@@ -751,7 +751,7 @@ public static class FoodManagerAssistance
 			}
 			return totalcoinsSpent;
 
-		// Omelette dishes always charge items 2 and 4. Lettuce adds item 5 and tomato adds item 6,
+		// Omelette dishes always charge items 2 and 4. Lettuce adds item 6 and tomato adds item 7,
 		// and the lettuce-and-tomato dish charges all four items.
 		case "BUN_OMELETTE":if (DBAccessBridge.instanceDB.getCurrentLevelValuesForUpgrades ("2", "1", "-FoodUpgrades-")) {			
 				upgradeValue ("1","1");
@@ -771,8 +771,8 @@ public static class FoodManagerAssistance
 				upgradeValue ("1","3");
 				totalcoinsSpent+= int.Parse (gerStringValuesByParts (DBAccessBridge.instanceDB.currentUpgradeModel.pricePerPortion,upgrade));
 			}
-			if (DBAccessBridge.instanceDB.getCurrentLevelValuesForUpgrades ("5", "1", "-FoodUpgrades-")) {			
-				upgradeValue ("1","4");
+			if (DBAccessBridge.instanceDB.getCurrentLevelValuesForUpgrades ("6", "1", "-FoodUpgrades-")) {			
+				upgradeValue ("1","5");
 				totalcoinsSpent+= int.Parse (gerStringValuesByParts (DBAccessBridge.instanceDB.currentUpgradeModel.pricePerPortion,upgrade));
 			}
 			return totalcoinsSpent;
@@ -785,8 +785,8 @@ public static class FoodManagerAssistance
 				upgradeValue ("1","3");
 				totalcoinsSpent+= int.Parse (gerStringValuesByParts (DBAccessBridge.instanceDB.currentUpgradeModel.pricePerPortion,upgrade));
 			}
-			if (DBAccessBridge.instanceDB.getCurrentLevelValuesForUpgrades ("6", "1", "-FoodUpgrades-")) {			
-				upgradeValue ("1","5");
+			if (DBAccessBridge.instanceDB.getCurrentLevelValuesForUpgrades ("7", "1", "-FoodUpgrades-")) {			
+				upgradeValue ("1","6");
 				totalcoinsSpent+= int.Parse (gerStringValuesByParts (DBAccessBridge.instanceDB.currentUpgradeModel.pricePerPortion,upgrade));
 			}
 			return totalcoinsSpent;
@@ -797,7 +797,7 @@ public static class FoodManagerAssistance
 			}
 			return totalcoinsSpent;
 
-		// The scallion dish charges items 3 and 5 like plain bread-and-chicken, plus item 7.
+		// The scallion dish charges items 3 and 5 like plain bread-and-chicken, plus item 8.
 		case "BREAD_CHICKEN_SCALLION":if (DBAccessBridge.instanceDB.getCurrentLevelValuesForUpgrades ("3", "1", "-FoodUpgrades-")) {			
 				upgradeValue ("1","2");
 				totalcoinsSpent+= int.Parse (gerStringValuesByParts (DBAccessBridge.instanceDB.currentUpgradeModel.pricePerPortion,upgrade));
@@ -806,8 +806,8 @@ public static class FoodManagerAssistance
 				upgradeValue ("1","4");
 				totalcoinsSpent+= int.Parse (gerStringValuesByParts (DBAccessBridge.instanceDB.currentUpgradeModel.pricePerPortion,upgrade));
 			}
-			if (DBAccessBridge.instanceDB.getCurrentLevelValuesForUpgrades ("7", "1", "-FoodUpgrades-")) {			
-				upgradeValue ("1","6");
+			if (DBAccessBridge.instanceDB.getCurrentLevelValuesForUpgrades ("8", "1", "-FoodUpgrades-")) {			
+				upgradeValue ("1","7");
 				totalcoinsSpent+= int.Parse (gerStringValuesByParts (DBAccessBridge.instanceDB.currentUpgradeModel.pricePerPortion,upgrade));
 			}
 			return totalcoinsSpent;
@@ -820,18 +820,18 @@ public static class FoodManagerAssistance
 				upgradeValue ("1","3");
 				totalcoinsSpent+= int.Parse (gerStringValuesByParts (DBAccessBridge.instanceDB.currentUpgradeModel.pricePerPortion,upgrade));
 			}
-			if (DBAccessBridge.instanceDB.getCurrentLevelValuesForUpgrades ("5", "1", "-FoodUpgrades-")) {			
-				upgradeValue ("1","4");
-				totalcoinsSpent+= int.Parse (gerStringValuesByParts (DBAccessBridge.instanceDB.currentUpgradeModel.pricePerPortion,upgrade));
-			}
 			if (DBAccessBridge.instanceDB.getCurrentLevelValuesForUpgrades ("6", "1", "-FoodUpgrades-")) {			
 				upgradeValue ("1","5");
 				totalcoinsSpent+= int.Parse (gerStringValuesByParts (DBAccessBridge.instanceDB.currentUpgradeModel.pricePerPortion,upgrade));
 			}
+			if (DBAccessBridge.instanceDB.getCurrentLevelValuesForUpgrades ("7", "1", "-FoodUpgrades-")) {			
+				upgradeValue ("1","6");
+				totalcoinsSpent+= int.Parse (gerStringValuesByParts (DBAccessBridge.instanceDB.currentUpgradeModel.pricePerPortion,upgrade));
+			}
 			return totalcoinsSpent;
 
-		case "CORN":if (DBAccessBridge.instanceDB.getCurrentLevelValuesForUpgrades ("8", "1", "-FoodUpgrades-")) {			
-				upgradeValue ("1","7");
+		case "CORN":if (DBAccessBridge.instanceDB.getCurrentLevelValuesForUpgrades ("9", "1", "-FoodUpgrades-")) {			
+				upgradeValue ("1","8");
 				totalcoinsSpent+= int.Parse (gerStringValuesByParts (DBAccessBridge.instanceDB.currentUpgradeModel.pricePerPortion,upgrade));
 			}
 			return totalcoinsSpent;

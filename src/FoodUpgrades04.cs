@@ -163,7 +163,7 @@ public class FoodUpgrades04 : MonoBehaviour
                         if (GlobalDataHandler.instance.setMissionTypeLockStatus(arenaNum + "-Levels-" + 12.ToString(), false) == true)
                         {
                             UnlockText.gameObject.SetActive(true);
-                            UnlockText.text = "Unlocks at 13 location level";
+                            UnlockText.text = "Unlocks at 12 location level";
                             UpgradeButton.gameObject.SetActive(false);
 
                         }

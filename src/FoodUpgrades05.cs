@@ -1002,7 +1002,7 @@ public class FoodUpgrades05 : MonoBehaviour
                         Xp.SetActive(true);
                         UpgradeBox.SetActive(true);
                         // A card still showing its unlock message keeps the upgrade button hidden.
-                        if (upgrade < 4 && !UnlockText.gameObject.activeSelf)
+                        if (upgrade < 3 && !UnlockText.gameObject.activeSelf)
                         {
                             UpgradeButton.gameObject.SetActive(true);
                         }

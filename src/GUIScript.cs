@@ -397,13 +397,14 @@ public class GUIScript : MonoBehaviour {
             
 
             // Under 1 means all customers were served. The no-loss streak achievement then
-            // advances, and any lost customer resets it.
-            if (DynamicUIScript.instance.totalCustomerOnCurrentLevel - CustomerHandlerScript._instance.CustomerSurved <1)
+            // advances, and any lost customer resets it; the result shown again after the reward
+            // ad counts neither.
+            if (!adsWatched && DynamicUIScript.instance.totalCustomerOnCurrentLevel - CustomerHandlerScript._instance.CustomerSurved <1)
             {
                 GlobalDataHandler.instance.setDontLoseAnyCustomer7levelRow();
                 GlobalDataHandler.instance.setLevel21WithoutLosingASingle();
             }
-            else
+            else if (!adsWatched)
             {
                 GlobalDataHandler.instance.setDontLoseAnyCustomer7levelRowReset();
             }
@@ -488,7 +489,7 @@ public class GUIScript : MonoBehaviour {
 
             case "nextLevel":
                 //Get First Upgrade Tutorial Once
-                if(PlayerPrefs.GetInt("FinalResultTut_1") != 1)
+                if(PlayerPrefs.GetInt("FinalResultTut_1") != 1 && DynamicUIScript.instance.ArenaNum.Contains("1"))
                 {
                     PlayerPrefs.SetInt("FinalResultTut_1",1);
                     Arena01GameManager.instance.finalResultTut.SetActive(false);

@@ -4209,7 +4209,7 @@ public class GlobalDataHandler : MonoBehaviour
                 case 13:
                     if (PlayerPrefs.GetInt("A13") != 1)
                     {
-                        if (getArena01AllLevelswith3Stars() < 120)
+                        if (getArena01AllLevelswith3Stars() < 40)
                         {
                             AchievementsManager.instance.achievementItemsList["A13"].SetValues(0, getArena01AllLevelswith3Stars());
                         }
@@ -4232,7 +4232,7 @@ public class GlobalDataHandler : MonoBehaviour
                 case 14:
                     if (PlayerPrefs.GetInt("A14") != 1)
                     {
-                        if (getArena02AllLevelswith3Stars() < 120)
+                        if (getArena02AllLevelswith3Stars() < 40)
                         {
                             AchievementsManager.instance.achievementItemsList["A14"].SetValues(0, getArena02AllLevelswith3Stars());
                         }
@@ -4255,7 +4255,7 @@ public class GlobalDataHandler : MonoBehaviour
                 case 15:
                     if (PlayerPrefs.GetInt("A15") != 1)
                     {
-                        if (getArena03AllLevelswith3Stars() < 120)
+                        if (getArena03AllLevelswith3Stars() < 40)
                         {
                             AchievementsManager.instance.achievementItemsList["A15"].SetValues(0, getArena03AllLevelswith3Stars());
                         }

@@ -7,8 +7,7 @@ public class OnClick : MonoBehaviour
 {
 
     int count = 0;
-    // Start is called before the first frame update
-    void Start()
+    void OnEnable()
     {
         GetComponent<PressGesture>().Pressed += pressedhandler;
     }

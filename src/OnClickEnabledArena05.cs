@@ -113,7 +113,7 @@ public class OnClickEnabledArena05 : MonoBehaviour
         if (gameObject.name.Contains("CamelMilkDispencer"))
         {
 
-            if (!startCamelMilkDispencer)
+            if (PlayerPrefs.GetInt("MachineUsedNum03") <= PlayerPrefs.GetInt("TargetForMachineBust03") && !startCamelMilkDispencer)
             {
                 startCamelMilkDispencer = true;
 
@@ -227,9 +227,9 @@ public class OnClickEnabledArena05 : MonoBehaviour
         }
         // The first finished dispense ever seeds the breakdown target and zeroes the counter, so
         // the comparison below has a target to check against.
-        if (PlayerPrefs.GetInt("Level01MachineRepair") != 1)
+        if (PlayerPrefs.GetInt("Level05MachineRepair") != 1)
         {
-            PlayerPrefs.SetInt("Level01MachineRepair", 1);
+            PlayerPrefs.SetInt("Level05MachineRepair", 1);
             TargetForMachineBust = Random.Range(20, 30);
             PlayerPrefs.SetInt("TargetForMachineBust03", TargetForMachineBust);
             PlayerPrefs.SetInt("MachineUsedNum03", 0);

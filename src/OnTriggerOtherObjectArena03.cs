@@ -661,8 +661,7 @@ public class OnTriggerOtherObjectArena03 : MonoBehaviour
                                 GlobalDataHandler.instance.setDoughnutsTime(Arena03GameManager.instance.serveDoughnuts);
                             }
 
-                            // Runs only once the stored count is at least 400.
-                            if (GlobalDataHandler.instance.getServe400Doughnuts() >= 400)
+                            if (GlobalDataHandler.instance.getServe400Doughnuts() <= 400)
                             {
                                 GlobalDataHandler.instance.setServe400Doughnuts();
                             }

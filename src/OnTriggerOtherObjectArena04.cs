@@ -154,7 +154,7 @@ public class OnTriggerOtherObjectArena04 : MonoBehaviour
         }
         else
         { 
-                  upgradePizzaBase = GlobalDataHandler.instance.setUpgradeStatus("4-PizzaFoodUpgrades-2", 0, false);
+                  upgradePizzaBase = GlobalDataHandler.instance.setUpgradeStatus("4-PizzaFoodUpgrades-7", 0, false);
            
         }
 

@@ -389,6 +389,8 @@ public class OnTriggerOtherObjectArena05 : MonoBehaviour
     private void OnDisable()
     {
         isPicked = false;
+        IsCoocked = false;
+        isPlateSwap = false;
         bxc.size = new Vector3(BoxColliderIntialSize.x, BoxColliderIntialSize.y, BoxColliderIntialSize.z);
         if (!JuiceBool && !IceCreamBool)
         {

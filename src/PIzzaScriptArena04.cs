@@ -136,7 +136,7 @@ public class PIzzaScriptArena04 : MonoBehaviour
         }
         else
         {
-            upgradePizzaBase = GlobalDataHandler.instance.setUpgradeStatus("4-PizzaFoodUpgrades-2", 0, false);
+            upgradePizzaBase = GlobalDataHandler.instance.setUpgradeStatus("4-PizzaFoodUpgrades-7", 0, false);
         }
 
         upgradeCheese = GlobalDataHandler.instance.setUpgradeStatus("4-PizzaFoodUpgrades-3", 0, false);

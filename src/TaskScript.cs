@@ -68,8 +68,8 @@ public class TaskScript : MonoBehaviour
         if (DynamicUIScript.instance.getCurrentLevelValuesFortaskUpgrades(tasktemp, DynamicUIScript.instance.ArenaNum, DynamicUIScript.instance.upgradeType))
         {
             TaskText.text = DynamicUIScript.instance.currentModel.taskTitle;
-            XPText.text = DynamicUIScript.instance.currentModel.claimedGold;
-            GoldText.text = DynamicUIScript.instance.currentModel.claimedXP;
+            XPText.text = DynamicUIScript.instance.currentModel.claimedXP;
+            GoldText.text = DynamicUIScript.instance.currentModel.claimedGold;
 
             // num is the 0-based index used in the status keys. The key joins ArenaNum,
             // upgradeListName and num, e.g. arena "2", list L and num 0 give "2" + L + "0".
@@ -131,6 +131,8 @@ public class TaskScript : MonoBehaviour
         {
             TaskManagerScript.instace.taskCount--;
         }
+        //update the current and gold
+        GlobalDataHandler.instance.setClaimedStatus(DynamicUIScript.instance.ArenaNum + DynamicUIScript.instance.upgradeListName + num.ToString(), true, true);
         // Each arena sends its own report value. Arenas other than "1" to "5" send no report but
         // are still paid.
         switch (DynamicUIScript.instance.ArenaNum)
@@ -151,14 +153,11 @@ public class TaskScript : MonoBehaviour
                 APIClass._Inst.TaskClaimed(DynamicUIScript.instance.ArenaNum, 26);
                 break;
         }
-        //update the current and gold
-        GlobalDataHandler.instance.setClaimedStatus(DynamicUIScript.instance.ArenaNum + DynamicUIScript.instance.upgradeListName + num.ToString(), true, true);
       
 
         // The text is parsed with int.Parse, so non-numeric text throws here, after the claimed
         // status was already written.
         GlobalDataHandler.instance.setCurrentGold(GlobalDataHandler.instance.getCurrentGold() + int.Parse(GoldText.text.ToString()));
-        // XP is set to the parsed value, not added to the current XP.
         GlobalDataHandler.instance.setCurrentXP(int.Parse(XPText.text.ToString()));
 
         // The upper menu is refreshed only after both gold and XP were written.

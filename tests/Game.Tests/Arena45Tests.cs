@@ -273,7 +273,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void TheFrozenDessertsFirstLevelTutorialTeachesAPlateACaramelIceCreamAndItsServingThenOpensTheLevel()
+		public void TheFrozenDessertsFirstLevelTutorialTeachesAPlateACaramelIceCreamItsToppingsAndItsServingThenOpensTheLevel()
 		{
 			using (var game = new GameRun())
 			{
@@ -295,11 +295,14 @@ namespace Game.Tests
 				Player.Drag("Kitchen/Pans/CaramelPan0/CaramelIceCream", plate);
 				Player.Wait(0.5f);
 				Assert.True(Shown(tut + "4"));
-				// The tutorial customer (Order01 "1,0") wants a plain caramel.
-				Player.Drag(plate, Wanting(LevelManagerScript.Orders05.CARAMEL));
+				// The hints then ask for the candy and the sauce, as the tutorial customer orders.
+				Player.Drag("Kitchen/candySeving", plate);
+				Assert.True(Shown(tut + "5"));
+				Player.Drag("Kitchen/sauceIceServing", plate);
+				Assert.True(Shown(tut + "6"));
+				Player.Drag(plate, Wanting(LevelManagerScript.Orders05.CARAMEL_CHOCOLATECANDY_SYRUB));
 				Collect();
-				// 6 for the caramel, 1 the plate, 6 in tips (its patience stood still).
-				Assert.Equal(13, Earned);
+				Assert.Equal(17, Earned);
 				Assert.Equal(1, PlayerPrefs.GetInt("ServeIceCream"));
 				Until(() => Text("GUI/CustomerText") == "6", 15);
 				game.NoExceptions();
