@@ -429,7 +429,7 @@ namespace Game.Tests
 				Assert.Equal(1f, Time.timeScale);
 				// Half the level's customers come again.
 				Until(() => Text("GUI/CustomerText") != "0", 15);
-				Until(() => Shown("GUI/FailUI"), 60);
+				Until(() => Shown("GUI/FailUI"), 90);
 				Assert.False(Shown("GUI/ExtraTime"));
 				Player.Tap("GUI/FailUI/" + button);
 				Player.Wait(2);

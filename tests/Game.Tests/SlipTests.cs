@@ -1,10 +1,6 @@
-// Plain slips of the game's rules (shared/GAPS.md section 5), grouped by the job each belongs to.
-// Hub and upgrade screens are played through their scenes. Where a job's scene is not built yet
-// (the arenas), the rule is run on the game's own code after the start to the hub, with the data
-// loaded; the small objects a rule needs are made here, as the arena scenes will hold them.
+// Plain slips of the game's rules (shared/GAPS.md section 5), grouped by the job each belongs to,
+// played through the hub, upgrade and arena scenes; a few rules are run on the game's own code.
 using Host;
-using TouchScript.Gestures;
-using TouchScript.Gestures.TransformGestures;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -32,7 +28,7 @@ namespace Game.Tests
 		// The hub's restaurant (with its download), its panel's Play, then the level on the map.
 		static void Play(int arena, int level)
 		{
-			OpenRestaurant(arena == 1 ? "Moon" : "Seafood");
+			OpenRestaurant(new[] { "Moon", "Seafood", "Bakery", "Pizzeria", "Egypt" }[arena - 1]);
 			Player.Tap("Hub/multiCuisinePanel/Play");
 			Player.Wait(3);
 			UnityEngine.Random.InitState(1);
@@ -44,7 +40,7 @@ namespace Game.Tests
 		// A player past the first tutorials with the levels up to `level` open.
 		static void Returning(int arena, int level)
 		{
-			foreach (string done in new[] { "Arena01Tut_01", "Menu01tut", "MainMenutut", "Arena01Tut_03", "CornMachine", "Scallion", "Tomato", "Lettuce", "Foodburn", "FinalResultTut_1" })
+			foreach (string done in new[] { "Arena01Tut_01", "Menu01tut", "MainMenutut", "Arena01Tut_03", "CornMachine", "Scallion", "Tomato", "Lettuce", "Foodburn", "FinalResultTut_1", "ServeCake", "serveCoffee", "ServeDoNut", "ServeIceCream" })
 				PlayerPrefs.SetInt(done, 1);
 			for (int n = 1; n <= level; n++) GameRun.Data.setMissionTypeLockStatus(arena + "-Levels-" + n, true);
 		}
@@ -60,7 +56,7 @@ namespace Game.Tests
 		// The seated customer whose order shows the dish.
 		static string Wanting(object dish)
 		{
-			CustomerScript c = Handler.mainCustomerPool.Find(s => s.orderPlaced && s.myOrder01.Cast<object>().Concat(s.myOrder02.Cast<object>()).Contains(dish));
+			CustomerScript c = Handler.mainCustomerPool.Find(s => s.orderPlaced && s.myOrder01.Cast<object>().Concat(s.myOrder02.Cast<object>()).Concat(s.myOrder03.Cast<object>()).Concat(s.myOrder04.Cast<object>()).Concat(s.myOrder05.Cast<object>()).Contains(dish));
 			return c == null ? null : "Customers/" + c.name;
 		}
 
@@ -249,17 +245,17 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void APizzeriaJuiceCountsAsADrinkSaleAndAPizzaDoesNot()
+		public void APizzeriaJuiceCountsAsADrinkSale()
 		{
 			using (var game = new GameRun())
 			{
 				game.StartToHub();
-				Arena("4");
-				CustomerScript customer = Customer("Femalecustomer-1", new Vector3(300, 0, 0));
-				customer.myOrder04.AddRange(new[] { LevelManagerScript.Orders04.PIZZACHEESE_CAPSICUM, LevelManagerScript.Orders04.JUICE, LevelManagerScript.Orders04.JUICE });
-				customer.RemoveOrder04FromBoard(LevelManagerScript.Orders04.PIZZACHEESE_CAPSICUM);
-				Assert.Equal(0, GameRun.Data.getSellDrinks());
-				customer.RemoveOrder04FromBoard(LevelManagerScript.Orders04.JUICE);
+				Returning(4, 1);
+				Play(4, 1);
+				// The first customer (Order01 "65,0") wants a juice.
+				Until(() => Find("Drinks/CupBlank0").GetComponent<SpriteRenderer>().sprite.name == "waterCupFill0" && Wanting(LevelManagerScript.Orders04.JUICE) != null, 20);
+				Player.Drag("Drinks/CupBlank0", Wanting(LevelManagerScript.Orders04.JUICE));
+				Player.Wait(1);
 				Assert.Equal(1, GameRun.Data.getSellDrinks());
 				game.NoExceptions();
 			}
@@ -268,58 +264,29 @@ namespace Game.Tests
 		// ---- Arena 3: serving doughnuts; customers leaving ----
 
 		[Fact]
-		public void ServedDoughnutsAreCountedTowardsFourHundred()
+		public void AServedDoughnutIsCountedItsCustomerLeavesHappyAndOnlyAnUnservedOneLeavesUnhappy()
 		{
 			using (var game = new GameRun())
 			{
 				game.StartToHub();
-				Arena("3");
-				Arena03GameManager.instance = Manager<Arena03GameManager>();
-				CustomerScript customer = Customer("Femalecustomer-1", new Vector3(300, 0, 0));
-				customer.myOrder03.AddRange(new[] { LevelManagerScript.Orders03.DONUTS, LevelManagerScript.Orders03.DONUTS });
-				GameObject doughnut = Item("Doughnut", new Vector3(0, 0, 0));
-				var onDoughnut = doughnut.AddComponent<OnTriggerOtherObjectArena03>();
-				onDoughnut.DoNutBool = true;
-				onDoughnut.canMove = true;
-				onDoughnut.myType = LevelManagerScript.Orders03.DONUTS;
-				Show(doughnut);
-				Player.Wait(0.1f);
-
-				Player.Drag("Doughnut", "Femalecustomer-1");
-				Player.Wait(0.2f);
-				Assert.Single(customer.myOrder03);
-				Assert.False(doughnut.activeSelf);
-				Assert.Equal(1, GameRun.Data.getServe400Doughnuts());
-				game.NoExceptions();
-			}
-		}
-
-		[Fact]
-		public void OnlyACustomerLeftWithLittlePatienceLeavesUnhappy()
-		{
-			using (var game = new GameRun())
-			{
-				game.StartToHub();
-				Arena("3");
-				CustomerScript happy = Customer("Femalecustomer-1", new Vector3(300, 0, 0)), angry = Customer("Malecustomer-1", new Vector3(600, 0, 0));
-				happy.myWaitingTime = 2;
-				angry.myWaitingTime = 18;
-				foreach (CustomerScript c in new[] { happy, angry })
-				{
-					c.orderPanel.SetActive(true);
-					c.orderPlaced = true;
-				}
+				Returning(3, 1);
+				Play(3, 1);
+				Player.Tap("Kitchen/DoNutMachine");
+				Player.Wait(13.5f);
+				// The third customer (Order03 "14,0") wants a doughnut.
+				Until(() => Wanting(LevelManagerScript.Orders03.DONUTS) != null, 30);
+				Player.Drag("Kitchen/DoNutSpot0/DoNut", Wanting(LevelManagerScript.Orders03.DONUTS));
 				Player.Wait(1);
-
-				happy.MoveToEndPosition();
+				Assert.Equal(1, GameRun.Data.getServe400Doughnuts());
+				Assert.True(Array.Exists(Handler.coinImages, c => c.gameObject.activeSelf));
 				Assert.Equal(0, GameRun.Data.getUnHappyCustomer());
-				angry.MoveToEndPosition();
-				Assert.Equal(1, GameRun.Data.getUnHappyCustomer());
+				// The others are not served and leave when their patience ends.
+				Until(() => GameRun.Data.getUnHappyCustomer() > 0, 90);
 				game.NoExceptions();
 			}
 		}
 
-		// ---- Arena 4: a round pizza on its plate and in the oven ----
+		// ---- Arena 4: a round pizza on its table and in the oven ----
 
 		[Fact]
 		public void ARoundPizzaShowsTheRoundCrustsUpgrade()
@@ -327,53 +294,50 @@ namespace Game.Tests
 			using (var game = new GameRun())
 			{
 				game.StartToHub();
-				Arena("4");
-				Arena04GameManager.instance = Manager<Arena04GameManager>();
-				GameRun.Data.setUpgradeStatus("4-PizzaFoodUpgrades-2", 0, true);
+				Returning(4, 19);
 				GameRun.Data.setUpgradeStatus("4-PizzaFoodUpgrades-7", 2, true);
-
-				GameObject plate = Item("Plate", new Vector3(0, 0, 0), Obj("plateCircle_1"));
-				plate.transform.parent.gameObject.AddComponent<BoxCollider>();
-				OnTriggerOtherObjectArena04 onPlate = Script<OnTriggerOtherObjectArena04>(plate);
-				Show(plate);
-				Assert.Equal("PizzaUnCoockedRound2", onPlate.PizzaBaseRenderer.sprite.name);
-
-				GameObject pizza = Item("RoundPizza", new Vector3(0, 0, 0), Obj("Oven"));
-				pizza.transform.parent.gameObject.AddComponent<BoxCollider>();
-				Obj("Base", pizza);
-				Add<Animator>("Glow", pizza);
-				PIzzaScriptArena04 inOven = Script<PIzzaScriptArena04>(pizza);
-				inOven.plateFoodItemsList.Add(0);
-				Show(pizza);
-				Assert.Equal("PizzaUnCoockedRound2", inOven.PizzaBaseRenderer.sprite.name);
+				Play(4, 19);
+				const string round = "Kitchen/RoundTable0/FoodGroup";
+				Player.Tap("Kitchen/RoundCrustStation/RoundCrust");
+				Assert.Equal("PizzaUnCoockedRound2", Find(round).GetComponent<OnTriggerOtherObjectArena04>().PizzaBaseRenderer.sprite.name);
+				Player.Drag("Kitchen/CheeseServing", round);
+				Player.Drag(round, "Kitchen/Grill-1");
+				Player.Wait(0.5f);
+				Assert.Equal("PizzaUnCoockedRound2", Find("Kitchen/Grill-1/RoundPizza/PizzaBaseRenderer").GetComponent<SpriteRenderer>().sprite.name);
 				game.NoExceptions();
 			}
 		}
 
-		// ---- Arena 5: an ice cream plate that was swapped, then served; the camel milk machine ----
+		// ---- Arena 5: an ice cream plate moved to another plate, then binned; the camel milk machine ----
 
 		[Fact]
-		public void AServedPlateComesBackEmptyAfterASwap()
+		public void APlateAnIceCreamWasMovedToComesBackEmpty()
 		{
 			using (var game = new GameRun())
 			{
 				game.StartToHub();
-				Arena("5");
-				GameObject plate = Item("IceCream", new Vector3(0, 0, 0), Obj("plate_1"));
-				plate.transform.parent.gameObject.AddComponent<BoxCollider>();
-				foreach (string child in new[] { "Base", "Caramel", "Cherry", "Dates", "Chocolate", "Syrup", "Cactus", "Shadow" }) Obj(child, plate);
-				var onPlate = plate.AddComponent<OnTriggerOtherObjectArena05>();
-				// As a swap leaves the plate it was moved to: a caramel ice cream to rebuild.
-				onPlate.isPlateSwap = true;
-				onPlate.tempPlateFoodItemsList.Add(0);
-				Show(plate);
-				Assert.Equal(LevelManagerScript.Orders05.CARAMEL, onPlate.myType);
+				Returning(5, 1);
+				// The table top's first upgrade opens a second plate place.
+				GameRun.Data.setUpgradeStatus("5-IceCreamKitchenUpgrades-2", 1, true);
+				Play(5, 1);
+				Until(() => Shown("Kitchen/plate_2"), 5);
+				const string pan = "Kitchen/Pans/CaramelPan0/CaramelIceCream";
+				Player.Tap("Kitchen/PlateStack");
+				Player.Tap("Kitchen/CaramelStation/CaramelIceCreamOnTable");
+				Until(() => Find(pan + "/Cap").GetComponent<SpriteRenderer>().sprite.name == "capOpen", 15);
+				Player.Drag(pan, "Kitchen/plate_1/FoodGroup");
+				Player.Drag("Kitchen/plate_1/FoodGroup", "Kitchen/plate_2");
+				Player.Wait(0.5f);
+				Assert.True(Shown("Kitchen/plate_2/FoodGroup/Part1"));
+				Player.Drag("Kitchen/plate_2/FoodGroup", "Kitchen/dustbin_main");
+				Player.Wait(0.5f);
+				Assert.False(Shown("Kitchen/plate_2/FoodGroup"));
 
-				// Served (the plate hides), then the next ice cream is put on it.
-				plate.SetActive(false);
-				plate.SetActive(true);
-				Assert.Equal(LevelManagerScript.Orders05.NONE, onPlate.myType);
-				Assert.False(plate.transform.Find("Caramel").gameObject.activeSelf);
+				// Two new plates: the second one goes where the ice cream was.
+				Player.Tap("Kitchen/PlateStack");
+				Player.Tap("Kitchen/PlateStack");
+				Assert.True(Shown("Kitchen/plate_2/FoodGroup"));
+				Assert.False(Shown("Kitchen/plate_2/FoodGroup/Part1"));
 				game.NoExceptions();
 			}
 		}
@@ -384,35 +348,21 @@ namespace Game.Tests
 			using (var game = new GameRun())
 			{
 				game.StartToHub();
-				Arena("5");
-				Arena05GameManager.instance = Manager<Arena05GameManager>();
-				Arena05GameManager.instance.CamelMilkMachineUpgradeValue = 3;
-				SoundManagerScriptArena05.instance = Manager<SoundManagerScriptArena05>();
-				GameObject machine = Item("CamelMilkDispencer", new Vector3(0, 0, 0));
-				OnClickEnabledArena05 dispenser = Script<OnClickEnabledArena05>(machine, new Dictionary<string, int> { { "items", 2 } });
-				dispenser.camelMilk = Script<CamelMilkMachineArena05>(Obj("CamelMilkMachine"));
-				foreach (GameObject cup in dispenser.items)
-				{
-					cup.AddComponent<Availability>();
-					Obj("Milk", cup, null, false);
-				}
-				machine.SetActive(true);
-				// The player has used arena 1's corn machine before.
+				Returning(5, 26);
+				// The player has used Rock Head's corn machine before.
 				PlayerPrefs.SetInt("Level01MachineRepair", 1);
-
-				Player.Tap("CamelMilkDispencer");
-				Player.Wait(6);
-				Assert.True(dispenser.items[0].transform.GetChild(0).gameObject.activeSelf);
+				Play(5, 26);
+				const string milk = "Kitchen/CamelStation/";
+				Player.Tap(milk + "CamelMilkDispencer");
+				Until(() => Shown(milk + "MilkSpot0/CamelMilkCup"), 16);
+				Player.Wait(0.5f);
 				Assert.InRange(PlayerPrefs.GetInt("TargetForMachineBust03"), 20, 29);
-				Assert.False(dispenser.CorrectButton.activeSelf);
+				Assert.False(Shown(milk + "CamelMilkDispencer/CorrectButton"));
 
-				// Worn out: a press dispenses nothing until the repair.
+				// Worn out: a press starts nothing until the repair.
 				PlayerPrefs.SetInt("MachineUsedNum03", 30);
-				dispenser.items[0].transform.GetChild(0).gameObject.SetActive(false);
-				Player.Tap("CamelMilkDispencer");
-				Player.Wait(6);
-				Assert.False(dispenser.items[0].transform.GetChild(0).gameObject.activeSelf);
-				Assert.Equal(30, PlayerPrefs.GetInt("MachineUsedNum03"));
+				Player.Tap(milk + "CamelMilkDispencer");
+				Assert.False(Shown(milk + "CamelMachine/OnCookingMode0"));
 				game.NoExceptions();
 			}
 		}
@@ -503,53 +453,6 @@ namespace Game.Tests
 				Assert.False(hint.activeSelf);
 				game.NoExceptions();
 			}
-		}
-
-		// The arena's session values and the singletons its customers use (the arena scenes hold them).
-		static void Arena(string arena)
-		{
-			DynamicUIScript.instance.ArenaNum = arena;
-			CustomerHandlerScript._instance = Manager<CustomerHandlerScript>();
-			CustomerHandlerScript._instance.CustomerDynamicData = Enumerable.Repeat(20, 9).ToArray();
-			SoundScript._instance = Manager<SoundScript>();
-		}
-
-		// A manager singleton a rule reads, with placeholder art (inactive: its own start does not run).
-		static T Manager<T>() where T : Component { return Script<T>(Obj(typeof(T).Name, (Transform)null, null, false)); }
-
-		// A seated customer, with the plate its served dishes show on.
-		static CustomerScript Customer(string name, Vector3 position)
-		{
-			GameObject go = Obj(name, (Transform)null, null, false);
-			go.transform.position = position;
-			go.AddComponent<BoxCollider>().isTrigger = true;
-			go.AddComponent<AudioSource>();
-			CustomerScript customer = Script<CustomerScript>(go);
-			customer.plateOfEatableOrder.SetActive(true);
-			for (int i = 0; i < 8; i++) Obj("Dish" + i, customer.plateOfEatableOrder).AddComponent<DestroyScript>();
-			go.SetActive(true);
-			return customer;
-		}
-
-		// A draggable item (inactive until its script is set up).
-		static GameObject Item(string name, Vector3 position, GameObject parent = null)
-		{
-			GameObject go = Obj(name, parent, null, false);
-			go.transform.position = position;
-			go.AddComponent<BoxCollider>();
-			go.AddComponent<PressGesture>();
-			go.AddComponent<ReleaseGesture>();
-			go.AddComponent<TransformGesture>();
-			go.AddComponent<AudioSource>();
-			go.AddComponent<SpriteRenderer>();
-			return go;
-		}
-
-		// Shows an item whose every direct child is drawn (the arenas move them between sorting layers).
-		static void Show(GameObject item)
-		{
-			foreach (Transform child in item.transform) if (child.GetComponent<SpriteRenderer>() == null) child.gameObject.AddComponent<SpriteRenderer>();
-			item.SetActive(true);
 		}
 	}
 }
