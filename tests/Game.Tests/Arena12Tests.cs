@@ -4,67 +4,12 @@ using System.Linq;
 using Host;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.GameRun;
 
 namespace Game.Tests
 {
 	public class Arena12Tests
 	{
-		// The hub's restaurant (with its download for the seafood one), its panel's Play, then the
-		// level on the map (the first visit plays level 1 from the map's tutorial).
-		static void Play(int arena, int level)
-		{
-			string restaurant = arena == 1 ? "Moon" : "Seafood";
-			if (arena > 1) PlayerPrefs.SetInt("seafoodUnlocked", 1);
-			Player.Tap("Hub/" + restaurant);
-			if (Shown("DynamicUI/DLCLoadingPopUp"))
-			{
-				Player.Tap("DynamicUI/DLCLoadingPopUp/Download");
-				Player.Wait(2);
-				Player.Tap("Hub/" + restaurant);
-			}
-			Player.Tap("Hub/multiCuisinePanel/Play");
-			Player.Wait(3);
-			UnityEngine.Random.InitState(1);
-			Player.Tap(Shown("Menu/tut_01") ? "Menu/tut_01/PlayLevel1" : "Map/Map-Level-" + level);
-			Player.Wait(1);
-			Assert.Equal("Arena0" + arena, GameRun.Scene);
-		}
-
-		// A player past the first tutorials with the levels up to `level` open.
-		static void Returning(int arena, int level)
-		{
-			foreach (string done in new[] { "Arena01Tut_01", "Menu01tut", "MainMenutut", "Arena01Tut_03", "CornMachine", "Scallion", "Tomato", "Lettuce", "Foodburn", "FinalResultTut_1" })
-				PlayerPrefs.SetInt(done, 1);
-			for (int n = 1; n <= level; n++) GameRun.Data.setMissionTypeLockStatus(arena + "-Levels-" + n, true);
-		}
-
-		static CustomerHandlerScript Handler { get { return CustomerHandlerScript._instance; } }
-		static bool Shown(string path) { return GameRun.Find(path).activeInHierarchy; }
-		static string Text(string path) { return GameRun.Find(path).GetComponent<UnityEngine.UI.Text>().text; }
-		static string Sprite(string path) { return GameRun.Find(path).GetComponent<SpriteRenderer>().sprite.name; }
-		static int Earned { get { return int.Parse(Text("GUI/GoldText")); } }
-
-		static void Until(System.Func<bool> done, float seconds = 150)
-		{
-			for (float t = 0; t < seconds && !done(); t += 0.25f) Player.Wait(0.25f);
-			Assert.True(done());
-		}
-
-		// The seated customer whose order shows the dish.
-		static string Wanting(object dish)
-		{
-			CustomerScript c = Handler.mainCustomerPool.Find(s => s.orderPlaced && s.myOrder01.Cast<object>().Concat(s.myOrder02.Cast<object>()).Contains(dish));
-			return c == null ? null : "Customers/" + c.name;
-		}
-
-		// Taps the coin a leaving customer left and waits for it to reach the counter.
-		static void Collect()
-		{
-			Until(() => System.Array.Exists(Handler.coinImages, c => c.gameObject.activeSelf), 5);
-			Player.Tap("Coins/" + System.Array.Find(Handler.coinImages, c => c.gameObject.activeSelf).name);
-			Player.Wait(3);
-		}
-
 		[Fact]
 		public void TheFirstLevelsTutorialTeachesABunOmeletteAndCoconutWaterThenOpensTheLevel()
 		{
@@ -356,9 +301,7 @@ namespace Game.Tests
 				Assert.False(GameRun.Data.setMissionTypeLockStatus("1-Levels-2", false));
 				Assert.Equal(500 + earned, GameRun.Data.getCurrentGold());
 				Player.Wait(1);
-				var http = new System.Net.Http.HttpClient();
-				http.DefaultRequestHeaders.TryAddWithoutValidation("Authorization", PlayerPrefs.GetString("Token"));
-				var levels = System.Text.Json.Nodes.JsonNode.Parse(http.GetStringAsync(Engine.ServerUrl + "/api/v2/user-arena/get?arenaNumber=1").Result)["data"]["levels"];
+				var levels = ServerArena(1)["levels"];
 				Assert.Equal(1, (int)levels[0]["stars"]);
 				Assert.False((bool)levels[1]["isLocked"]);
 

@@ -3,6 +3,7 @@
 using Host;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.GameRun;
 
 namespace Game.Tests
 {
@@ -11,56 +12,22 @@ namespace Game.Tests
 		const string Plate = "Kitchen/plate_1/FoodGroup", Cake = "Kitchen/Grill-1/Cake", Cup = "Kitchen/EspressoMachine/Model0/CupBlank",
 			DoNut = "Kitchen/DoNutSpot0/DoNut", Machine = "Kitchen/DoNutMachine", Bin = "Kitchen/dustbin_main";
 
-		// The hub's bakery, its panel's Play, then the level on the map (a new player plays level 1
+		// The bakery's first level open, then the hub's way to the level (a new player plays level 1
 		// from the map's tutorial).
 		static void Play(int level)
 		{
-			PlayerPrefs.SetInt("bakeryUnlocked", 1);
 			GameRun.Data.setMissionTypeLockStatus("3-Levels-1", true);
-			Player.Tap("Hub/Bakery");
-			Player.Tap("Hub/multiCuisinePanel/Play");
-			Player.Wait(3);
-			UnityEngine.Random.InitState(1);
-			Player.Tap(Shown("Menu/tut_01") ? "Menu/tut_01/PlayLevel1" : "Map/Map-Level-" + level);
-			Player.Wait(1);
-			Assert.Equal("Arena03", GameRun.Scene);
+			GameRun.Play(3, level);
 		}
 
-		// A player past the tutorials with the bakery's levels up to `level` open.
-		static void Returning(int level)
-		{
-			foreach (string done in new[] { "Menu01tut", "MainMenutut", "ServeCake", "serveCoffee", "ServeDoNut" }) PlayerPrefs.SetInt(done, 1);
-			for (int n = 1; n <= level; n++) GameRun.Data.setMissionTypeLockStatus("3-Levels-" + n, true);
-		}
-
-		static CustomerHandlerScript Handler { get { return CustomerHandlerScript._instance; } }
-		static bool Shown(string path) { return GameRun.Find(path).activeInHierarchy; }
-		static string Text(string path) { return GameRun.Find(path).GetComponent<UnityEngine.UI.Text>().text; }
-		static string Sprite(string path) { return GameRun.Find(path).GetComponent<SpriteRenderer>().sprite.name; }
 		static Vector3 At(string path) { return GameRun.Find(path).transform.position; }
-		static int Earned { get { return int.Parse(Text("GUI/GoldText")); } }
 		static bool Tut(int n) { return Shown("GameManager/tutorial" + n); }
-
-		static void Until(System.Func<bool> done, float seconds = 150)
-		{
-			for (float t = 0; t < seconds && !done(); t += 0.25f) Player.Wait(0.25f);
-			Assert.True(done());
-		}
 
 		// The seated customer whose order shows the dish (waiting for one to come).
 		static string Wanting(LevelManagerScript.Orders03 dish)
 		{
-			System.Func<CustomerScript> find = () => Handler.mainCustomerPool.Find(s => s.orderPlaced && s.myOrder03.Contains(dish));
-			Until(() => find() != null, 30);
-			return "Customers/" + find().name;
-		}
-
-		// Taps the coin a leaving customer left and waits for it to reach the counter.
-		static void Collect()
-		{
-			Until(() => System.Array.Exists(Handler.coinImages, c => c.gameObject.activeSelf), 5);
-			Player.Tap("Coins/" + System.Array.Find(Handler.coinImages, c => c.gameObject.activeSelf).name);
-			Player.Wait(3);
+			Until(() => GameRun.Wanting(dish) != null, 30);
+			return GameRun.Wanting(dish);
 		}
 
 		[Fact]
@@ -132,7 +99,7 @@ namespace Game.Tests
 			using (var game = new GameRun())
 			{
 				game.StartToHub();
-				Returning(23);
+				Returning(3, 23);
 				Play(23);
 				// An empty plate is no cake for the oven.
 				Player.Tap("Kitchen/PlateStack");
@@ -216,7 +183,7 @@ namespace Game.Tests
 			using (var game = new GameRun())
 			{
 				game.StartToHub();
-				Returning(1);
+				Returning(3, 1);
 				Play(1);
 				// The machine brews the cup for 16 s; until then it cannot be carried.
 				string cake = Wanting(LevelManagerScript.Orders03.CAKEBUTTER);

@@ -4,58 +4,18 @@ using System.Linq;
 using Host;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.GameRun;
 
 namespace Game.Tests
 {
 	public class Arena45Tests
 	{
-		// The hub's restaurant (the pizzeria's download first), its panel's Play, then the level on the map.
+		// The map's tutorial seen and the levels up to `level` open, then the hub's way to the level.
 		static void Play(int arena, int level)
 		{
-			string restaurant = arena == 4 ? "Pizzeria" : "Egypt";
-			PlayerPrefs.SetInt(restaurant.ToLower() + "Unlocked", 1);
 			PlayerPrefs.SetInt("Menu01tut", 1);
 			for (int n = 1; n <= level; n++) GameRun.Data.setMissionTypeLockStatus(arena + "-Levels-" + n, true);
-			Player.Tap("Hub/" + restaurant);
-			if (Shown("DynamicUI/DLCLoadingPopUp"))
-			{
-				Player.Tap("DynamicUI/DLCLoadingPopUp/Download");
-				Player.Wait(2);
-				Player.Tap("Hub/" + restaurant);
-			}
-			Player.Tap("Hub/multiCuisinePanel/Play");
-			Player.Wait(3);
-			UnityEngine.Random.InitState(1);
-			Player.Tap("Map/Map-Level-" + level);
-			Player.Wait(1);
-			Assert.Equal("Arena0" + arena, GameRun.Scene);
-		}
-
-		static CustomerHandlerScript Handler { get { return CustomerHandlerScript._instance; } }
-		static bool Shown(string path) { return GameRun.Find(path).activeInHierarchy; }
-		static string Text(string path) { return GameRun.Find(path).GetComponent<UnityEngine.UI.Text>().text; }
-		static string Sprite(string path) { return GameRun.Find(path).GetComponent<SpriteRenderer>().sprite.name; }
-		static int Earned { get { return int.Parse(Text("GUI/GoldText")); } }
-
-		static void Until(System.Func<bool> done, float seconds = 150)
-		{
-			for (float t = 0; t < seconds && !done(); t += 0.25f) Player.Wait(0.25f);
-			Assert.True(done());
-		}
-
-		// The seated customer whose order shows the dish.
-		static string Wanting(object dish)
-		{
-			CustomerScript c = Handler.mainCustomerPool.Find(s => s.orderPlaced && s.myOrder04.Cast<object>().Concat(s.myOrder05.Cast<object>()).Contains(dish));
-			return c == null ? null : "Customers/" + c.name;
-		}
-
-		// Taps the coin a leaving customer left and waits for it to reach the counter.
-		static void Collect()
-		{
-			Until(() => System.Array.Exists(Handler.coinImages, c => c.gameObject.activeSelf), 5);
-			Player.Tap("Coins/" + System.Array.Find(Handler.coinImages, c => c.gameObject.activeSelf).name);
-			Player.Wait(3);
+			GameRun.Play(arena, level);
 		}
 
 		[Fact]

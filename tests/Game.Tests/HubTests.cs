@@ -1,32 +1,18 @@
 // J4-J17: the hub (ArenaHub) and its panels, played through the host's taps against the server stand-in.
-using System.Net.Http;
 using System.Text.Json.Nodes;
 using Host;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using UnityEngine.UI;
 using Xunit;
+using static Game.Tests.GameRun;
 
 namespace Game.Tests
 {
 	public class HubTests
 	{
-		static GameObject Find(string path) { return GameRun.Find(path); }
-		static bool Shown(string path) { return Find(path).activeInHierarchy; }
-		static string Text(string path) { return Find(path).GetComponent<Text>().text; }
 		static int Gold { get { return GameRun.Data.getCurrentGold(); } }
 		static int Gems { get { return GameRun.Data.getCurrentGem(); } }
-
-		/// <summary>What the server stand-in answers this player (token from PlayerPrefs) for a GET.</summary>
-		static JsonNode Server(GameRun game, string path)
-		{
-			using (var client = new HttpClient())
-			using (var request = new HttpRequestMessage(HttpMethod.Get, game.Server.Urls.First() + "/api/v2" + path))
-			{
-				request.Headers.TryAddWithoutValidation("Authorization", PlayerPrefs.GetString("Token"));
-				return JsonNode.Parse(client.Send(request).Content.ReadAsStringAsync().Result)["data"];
-			}
-		}
 
 		[Fact]
 		public void J4_ARestaurantPanelShowsItsStatsAndPlayOpensItsLevelMap()
@@ -88,7 +74,7 @@ namespace Game.Tests
 				Assert.False(Shown("Hub/unlockPanel"));
 				Assert.Equal(1, PlayerPrefs.GetInt("bakeryUnlocked"));
 				Assert.False(GameRun.Data.setMissionTypeLockStatus("3-Levels-1", false));
-				Assert.False((bool)Server(game, "/user-arena/get?arenaNumber=3")["isLocked"]);
+				Assert.False((bool)ServerData("/user-arena/get?arenaNumber=3")["isLocked"]);
 
 				Player.Tap("Hub/Bakery");
 				Assert.True(Shown("Hub/multiCuisinePanel"));
@@ -141,7 +127,7 @@ namespace Game.Tests
 				Player.Tap("Hub/DailyRewardGO/Claim");
 				Assert.Equal(600, Gold);
 				Assert.False(Shown("Hub/DailyRewardGO"));
-				Assert.Equal(0, (int)Server(game, "/user/dailyRewardCount")["count"]);
+				Assert.Equal(0, (int)ServerData("/user/dailyRewardCount")["count"]);
 
 				// The same day the hub opens without it.
 				game.Start();
@@ -174,7 +160,7 @@ namespace Game.Tests
 				UnityPurchasing.AnswerPaid();
 				Player.Tap("DynamicUI/GamePlayUpperMenu/SpecialOffers/Items/Offer0/Buy");
 				Assert.Equal(gold + 1000, Gold);
-				Assert.Equal("com.buy.specialproduct", (string)Server(game, "/user/inApp/Purchase")[0]["appId"]);
+				Assert.Equal("com.buy.specialproduct", (string)ServerData("/user/inApp/Purchase")[0]["appId"]);
 				game.NoExceptions();
 			}
 		}
@@ -197,7 +183,7 @@ namespace Game.Tests
 				Player.Tap("Hub/Shop/Gem0");
 				Assert.Equal(3500, Gold);
 				Assert.Equal(20, Gems);
-				JsonNode bought = Server(game, "/user/inApp/Purchase");
+				JsonNode bought = ServerData("/user/inApp/Purchase");
 				Assert.Equal(new[] { "com.buy.product1", "com.buy.product01" }, bought.AsArray().Select(p => (string)p["appId"]));
 				game.NoExceptions();
 			}
@@ -221,7 +207,7 @@ namespace Game.Tests
 				Player.Wait(3);
 				Assert.Equal(11, Gems);
 				Assert.StartsWith("23:59:", Text("DynamicUI/getGemsAdsText"));
-				Assert.True((bool)Server(game, "/user/gem/isUnlock")["flag"]);
+				Assert.True((bool)ServerData("/user/gem/isUnlock")["flag"]);
 				Player.Tap("DynamicUI/getGemsAdsButton");
 				Player.Wait(3);
 				Assert.Equal(11, Gems);
@@ -289,7 +275,7 @@ namespace Game.Tests
 				Assert.True(Shown("Hub/FBImageBackGround"));
 				Assert.Equal(Facebook.Unity.FB.UserName, Text("Hub/userName"));
 				Assert.NotNull(Find("Hub/testImage").GetComponent<Image>().sprite);
-				Assert.True((bool)Server(game, "/user/isInviteFriend/isLiked/isCasinoLockUnlock")["isFbLoggedIn"]);
+				Assert.True((bool)ServerData("/user/isInviteFriend/isLiked/isCasinoLockUnlock")["isFbLoggedIn"]);
 
 				game.Start();
 				Player.Wait(7);
@@ -324,7 +310,7 @@ namespace Game.Tests
 				Assert.Equal(5, GameRun.Data.getCurrentXP());
 				Assert.True(Shown(FirstAchievement + "/done"));
 				Player.Wait(1);
-				Assert.True((bool)Server(game, "/user-achievement/get")["achievment"][0]["A1"]);
+				Assert.True((bool)ServerData("/user-achievement/get")["achievment"][0]["A1"]);
 
 				// The next time the hub opens, the new XP level's reward shows: 50 gold and 2 gems, paid once.
 				game.Start();
@@ -367,7 +353,7 @@ namespace Game.Tests
 				Assert.Equal(7, GameRun.Data.getCurrentXP());
 				Assert.True(GameRun.Data.setClaimedStatus("1-TaskArena01-2", true, false));
 				// The server keeps the claim (the restore reads it back).
-				Assert.True((bool)Server(game, "/user-arena/Task/List?arenaNumber=1")[0]["taskList"][2]["isClaimed"]);
+				Assert.True((bool)ServerData("/user-arena/Task/List?arenaNumber=1")[0]["taskList"][2]["isClaimed"]);
 				Player.Wait(2);
 				Assert.Null(Find("DynamicUI/TaskPanel_GameObject/TaskList(Clone)/Content/Task3"));
 				// Shown again, the list is built anew.

@@ -16,7 +16,7 @@ namespace Game.Tests
 			Player.Wait(3);
 		}
 
-		static string Star(int level, int star) { return GameRun.Find("Map/Map-Level-" + level + "/Stars/Star" + star).GetComponent<SpriteRenderer>().sprite.name; }
+		static string Star(int level, int star) { return GameRun.Sprite("Map/Map-Level-" + level + "/Stars/Star" + star); }
 
 		[Fact]
 		public void TheMapShowsTheSavedLevelsAndAnUnlockedOneLoadsItsArena()

@@ -4,62 +4,13 @@ using Host;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Game.Tests.GameRun;
 using static Host.Kit;
 
 namespace Game.Tests
 {
 	public class SlipTests
 	{
-		static GameObject Find(string path) { return GameRun.Find(path); }
-		static bool Shown(string path) { return Find(path).activeInHierarchy; }
-		static string Text(string path) { return Find(path).GetComponent<Text>().text; }
-
-		/// <summary>A restaurant's button in the hub, for a player who unlocked it and has its download.</summary>
-		static void OpenRestaurant(string restaurant)
-		{
-			if (restaurant != "Moon") PlayerPrefs.SetInt(restaurant.ToLower() + "Unlocked", 1);
-			Player.Tap("Hub/" + restaurant);
-			if (!Shown("DynamicUI/DLCLoadingPopUp")) return;
-			Player.Tap("DynamicUI/DLCLoadingPopUp/Download");
-			Player.Wait(2);
-			Player.Tap("Hub/" + restaurant);
-		}
-
-		// The hub's restaurant (with its download), its panel's Play, then the level on the map.
-		static void Play(int arena, int level)
-		{
-			OpenRestaurant(new[] { "Moon", "Seafood", "Bakery", "Pizzeria", "Egypt" }[arena - 1]);
-			Player.Tap("Hub/multiCuisinePanel/Play");
-			Player.Wait(3);
-			UnityEngine.Random.InitState(1);
-			Player.Tap("Map/Map-Level-" + level);
-			Player.Wait(1);
-			Assert.Equal("Arena0" + arena, GameRun.Scene);
-		}
-
-		// A player past the first tutorials with the levels up to `level` open.
-		static void Returning(int arena, int level)
-		{
-			foreach (string done in new[] { "Arena01Tut_01", "Menu01tut", "MainMenutut", "Arena01Tut_03", "CornMachine", "Scallion", "Tomato", "Lettuce", "Foodburn", "FinalResultTut_1", "ServeCake", "serveCoffee", "ServeDoNut", "ServeIceCream" })
-				PlayerPrefs.SetInt(done, 1);
-			for (int n = 1; n <= level; n++) GameRun.Data.setMissionTypeLockStatus(arena + "-Levels-" + n, true);
-		}
-
-		static CustomerHandlerScript Handler { get { return CustomerHandlerScript._instance; } }
-
-		static void Until(Func<bool> done, float seconds)
-		{
-			for (float t = 0; t < seconds && !done(); t += 0.25f) Player.Wait(0.25f);
-			Assert.True(done());
-		}
-
-		// The seated customer whose order shows the dish.
-		static string Wanting(object dish)
-		{
-			CustomerScript c = Handler.mainCustomerPool.Find(s => s.orderPlaced && s.myOrder01.Cast<object>().Concat(s.myOrder02.Cast<object>()).Concat(s.myOrder03.Cast<object>()).Concat(s.myOrder04.Cast<object>()).Concat(s.myOrder05.Cast<object>()).Contains(dish));
-			return c == null ? null : "Customers/" + c.name;
-		}
-
 		// ---- Hub: a restaurant's panel and the downloads ----
 
 		[Fact]

@@ -1,10 +1,10 @@
 // J26-J29: the upgrade scenes (Arena01Upgrades..Arena05Upgrades): food and kitchen cards, exterior
 // items with their timers, the extra food, the automatic-machine offer and its toggle.
-using System.Text.Json.Nodes;
 using Host;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Game.Tests.GameRun;
 
 namespace Game.Tests
 {
@@ -17,32 +17,13 @@ namespace Game.Tests
 		static void OpenUpgrades(int arena, bool exterior)
 		{
 			string restaurant = new[] { "Moon", "Seafood", "Bakery", "Pizzeria", "Egypt" }[arena - 1];
-			if (arena > 1) PlayerPrefs.SetInt(restaurant.ToLower() + "Unlocked", 1);
-			Player.Tap("Hub/" + restaurant);
-			if (Shown("DynamicUI/DLCLoadingPopUp"))
-			{
-				Player.Tap("DynamicUI/DLCLoadingPopUp/Download");
-				Player.Wait(2);
-				Player.Tap("Hub/" + restaurant);
-			}
+			OpenRestaurant(restaurant);
 			Player.Tap("Hub/multiCuisinePanel/" + (exterior ? "InteriorUpgrades" : "FoodUpgrades"));
 			Player.Wait(3);
 			Assert.Equal("Arena0" + arena + "Upgrades", GameRun.Scene);
 		}
 
-		static string Text(string path) { return GameRun.Find(path).GetComponent<Text>().text; }
-		static bool Shown(string path) { return GameRun.Find(path).activeInHierarchy; }
 		static string Popup { get { return Shown("DynamicUI/Detailed_Information") ? Text("DynamicUI/DetailedInformation_Text") : ""; } }
-
-		/// <summary>The arena's record on the server, as GET /user-arena/get answers the player.</summary>
-		static JsonNode ServerArena(int arena)
-		{
-			using (var http = new System.Net.Http.HttpClient())
-			{
-				http.DefaultRequestHeaders.TryAddWithoutValidation("Authorization", PlayerPrefs.GetString("Token"));
-				return JsonNode.Parse(http.GetStringAsync(Engine.ServerUrl + "/api/v2/user-arena/get?arenaNumber=" + arena).Result)["data"];
-			}
-		}
 
 		[Theory]
 		[InlineData(1, "FoodUpgrades", "KitchenUpgrades", "InteriorUpgrades")]
