@@ -35,12 +35,10 @@ namespace UnityEngine
 		public Material() { }
 		public Material(Material source) { color = source.color; mainTexture = source.mainTexture; }
 	}
-	public class Shader : Object { public static Shader Find(string name) { return new Shader { name = name }; } }
 	public class Font : Object { }
 	public class AudioClip : Object { public float length = 1f; }
 	public class RuntimeAnimatorController : Object { }
 	public class AnimationClip : Object { public float length = 1f; }
-	public class TextAsset : Object { public string text = ""; public byte[] bytes = new byte[0]; }
 
 	public class Renderer : Component
 	{
@@ -58,7 +56,6 @@ namespace UnityEngine
 		public bool flipX, flipY;
 	}
 	public class MeshRenderer : Renderer { }
-	public class LineRenderer : Renderer { }
 	public class TextMesh : Component
 	{
 		public string text = "";
@@ -173,8 +170,6 @@ namespace UnityEngine
 		public void Dispose() { }
 	}
 	public class AndroidJavaClass : AndroidJavaObject { public AndroidJavaClass(string className) : base(className) { } }
-
-	public class Rigidbody : Component { public bool isKinematic, useGravity; public Vector3 velocity; }
 
 	/// <summary>Placeholders with the asked-for names; a host may register real objects (prefabs) under a name.</summary>
 	public static class Resources

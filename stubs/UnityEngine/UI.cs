@@ -153,22 +153,6 @@ namespace UnityEngine.UI
 		public float size = 0.2f;
 		public float value { get { return current; } set { float v = Mathf.Clamp01(value); if (v == current) return; current = v; onValueChanged.Invoke(v); } }
 	}
-
-	public class ScrollRect : UIBehaviour
-	{
-		public RectTransform content;
-		public bool horizontal = true, vertical = true;
-		public float verticalNormalizedPosition = 1f, horizontalNormalizedPosition;
-	}
-
-	public class InputField : Selectable { public string text = ""; }
-	public class LayoutGroup : UIBehaviour { }
-	public class GridLayoutGroup : LayoutGroup { public Vector2 cellSize, spacing; }
-	public class HorizontalLayoutGroup : LayoutGroup { public float spacing; }
-	public class VerticalLayoutGroup : LayoutGroup { public float spacing; }
-	public class ContentSizeFitter : UIBehaviour { }
-	public class Mask : UIBehaviour { }
-	public static class LayoutRebuilder { public static void ForceRebuildLayoutImmediate(RectTransform layoutRoot) { } }
 }
 
 namespace UnityEngine
@@ -185,5 +169,4 @@ namespace UnityEngine
 		public void Copy() { GUIUtility.systemCopyBuffer = text; }
 	}
 	public class Canvas : Behaviour { public int sortingOrder; public Camera worldCamera; }
-	public class CanvasGroup : Behaviour { public float alpha = 1f; public bool interactable = true, blocksRaycasts = true; }
 }
