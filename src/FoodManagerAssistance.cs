@@ -2347,11 +2347,10 @@ public static class FoodManagerAssistance
 	//	
 	public static string gerStringValuesByParts(string val,int upgradeNum)
 	{
-		// Levels 0–2 index into the comma-separated price list. Level 3 and above skip the list
-		// and return the level number itself as text. Example: "2,4,7" gives "7" at level 2 and
-		// "4" at level 4. A list with fewer than level + 1 entries throws
-		// IndexOutOfRangeException, and a null list throws on Split.
-		if (upgradeNum < 3) {
+		// Levels 0–3 index into the comma-separated price list. Level 4 and above skip the list
+		// and return the level number itself as text. A list with fewer than level + 1 entries
+		// throws IndexOutOfRangeException, and a null list throws on Split.
+		if (upgradeNum < 4) {
 			if (parts != null)
 				parts = null;
 			// Entries are not trimmed, so "2, 4" at level 1 gives " 4". The callers' int.Parse

@@ -99,9 +99,9 @@ public class GUIHandlerScript : MonoBehaviour
 
                     DynamicUIScript.instance.UpgradePaneltype = false;
 
-                    // UpgradePaneltype was just set to false, so only the tutorial flag decides
-                    // this.
-                    if (PlayerPrefs.GetInt("KitchenUpgradeTut_01") != 1 && !DynamicUIScript.instance.UpgradePaneltype)
+                    // UpgradePaneltype was just set to false, so the tutorial flag and the arena
+                    // decide this.
+                    if (PlayerPrefs.GetInt("KitchenUpgradeTut_01") != 1 && !DynamicUIScript.instance.UpgradePaneltype && DynamicUIScript.instance.ArenaNum.Contains("1"))
                     {
                         DynamicUIScript.instance.stopScrollOnKitchenUpgrade.SetActive(true);
                         scrollBar.value = 1f;
@@ -132,7 +132,7 @@ public class GUIHandlerScript : MonoBehaviour
 
                     DynamicUIScript.instance.UpgradePaneltype = true;
 
-                    if (PlayerPrefs.GetInt("ExtUpgradeTut_01") != 1)
+                    if (PlayerPrefs.GetInt("ExtUpgradeTut_01") != 1 && DynamicUIScript.instance.ArenaNum.Contains("1"))
                     {
                         // The first exterior step is opened only if no step is already showing, so
                         // coming back mid-tutorial does not restart it.

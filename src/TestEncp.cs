@@ -14,8 +14,7 @@ public class TestEncp : MonoBehaviour
 
         Debug.Log(" 1  " + text);
 
-        // int.Parse throws unless the scrambled text is a valid integer.
-        num = int.Parse(text);
+        num = int.Parse(EncryptorDecryptor.EncryptDecrypt(text));
 
         Debug.Log(" 2 num  " + text);
         text = EncryptorDecryptor.EncryptDecrypt(num.ToString());

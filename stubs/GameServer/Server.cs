@@ -158,7 +158,7 @@ namespace GameServer
 			Post("/user-arena/upgradeExteriorWithAds", (p, f) =>
 			{
 				JsonObject item = ExteriorItem(p, f);
-				item["upgrade_duration"] = Math.Max(0, item["upgrade_duration"].GetValue<long>() - long.Parse(f["timeToSubstract"]));
+				item["upgrade_duration"] = Math.Max(0, item["upgrade_duration"].GetValue<long>() - long.Parse(f["timeToSubstract"]) / 60);
 				return Done;
 			});
 			Post("/user-arena/forceExteriorUpgrade", (p, f) =>

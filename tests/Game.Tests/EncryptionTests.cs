@@ -43,9 +43,10 @@ namespace Game.Tests
 			string[] lines = RunOnObject<TestEncp>();
 			string scrambled = After(lines, " 1  ");
 			Assert.NotEqual("500", scrambled);
-			Assert.Equal("500", EncryptorDecryptor.EncryptDecrypt(scrambled));
-			// The example then parses the scrambled text as a number, which it is not.
-			Assert.IsType<FormatException>(Assert.Single(Engine.Exceptions));
+			// The unscrambled number is scrambled again: the same text, 500 once unscrambled.
+			Assert.Equal(scrambled, After(lines, " 3  "));
+			Assert.Equal("500", EncryptorDecryptor.EncryptDecrypt(After(lines, " 3  ")));
+			Assert.Empty(Engine.Exceptions);
 		}
 	}
 }

@@ -36,13 +36,16 @@ namespace Game.Tests
 			using (var game = new GameRun())
 			{
 				game.StartToHub();
-				PlayerPrefs.SetInt("KitchenUpgradeTut_01", 1);
-				PlayerPrefs.SetInt("ExtUpgradeTut_01", 1);
+				// Only arena 1 has the upgrade tutorials; elsewhere they neither show nor lock the way out.
+				if (arena == 1) PlayerPrefs.SetInt("KitchenUpgradeTut_01", 1);
+				if (arena == 1) PlayerPrefs.SetInt("ExtUpgradeTut_01", 1);
 				OpenUpgrades(arena, false);
 				Slots(Food, "Food", arena + "-" + food + "-");
 				Player.Tap("Upgrades/_foodUpgrades/KitchenTab");
 				Slots(Kitchen, "Kitchen", arena + "-" + kitchen + "-");
 				Player.Tap("Upgrades/_foodUpgrades/ExteriorTab");
+				Assert.False(Shown("Upgrades/ExtTut_01"));
+				Assert.True(GameRun.Find("Upgrades/nextButton").GetComponent<Button>().interactable);
 				for (int n = 0; n < GameRun.Find(Ext.TrimEnd('/')).transform.childCount - 1; n++)
 				{
 					Player.Tap(Ext + "Item" + n);
@@ -103,8 +106,10 @@ namespace Game.Tests
 				Player.Wait(4);
 				Assert.Equal("700", Text(Food + "Food0/NeedGoldText"));
 				Assert.Equal("3", Text(Food + "Food0/NeedGemText"));
+				Assert.Equal("5 to 6", Text(Food + "Food0/ValText_1"));
 				Player.Tap(Food + "Food0/UpgradeButton");
 				Player.Wait(4);
+				Assert.Equal(6, FoodManagerAssistance.currentGoldSpent01(LevelManagerScript.Orders01.COCONUT_WATER));
 
 				Assert.Equal(3, GameRun.Data.setUpgradeStatus("1-FoodUpgrades-0"));
 				Assert.Equal(1350 - 100 - 300 - 700, GameRun.Data.getCurrentGold());
@@ -229,7 +234,7 @@ namespace Game.Tests
 				Assert.Equal(end.AddMinutes(-30), GameRun.Data.getInteriorUpgradeStatus("1-InteriorUpgrades-1"));
 				Assert.True(GameRun.Data.getInteriorUpgradeBoolStatus("1-InteriorUpgrades-1"));
 				Assert.StartsWith("01:29:", Text(Ext + "Item1/Info/TimeBarText"));
-				Assert.Equal(0, (int)ServerArena(1)["exteriorUpgrade"][1]["upgrade_duration"]);
+				Assert.Equal(90, (int)ServerArena(1)["exteriorUpgrade"][1]["upgrade_duration"]);
 
 				// 3 gems left, 10 needed to finish now; then Floor's 220 gold with 215 left.
 				Player.Tap(Ext + "Item1/Info/UpgradeButton");
