@@ -778,6 +778,7 @@ public class FoodUpgrades01 : MonoBehaviour
                 // Redraws for the new level. This also refreshes coin, gem and xp for the next
                 // purchase.
                 getUpgradeValuesFromDB ();
+                TaskManagerScript.instace.taskArena01FoodsUpgrades ();
 
                 UpgradeParticleBackGroundGlow.SetActive (true);
                 UpgradeParticleBackStarGlow.SetActive (true);

@@ -337,20 +337,24 @@ namespace Game.Tests
 			{
 				game.StartToHub();
 				Player.Tap("Hub/Moon");
-				// Task 3 of Rock Head, "Upgrade Coconut water Cup" (100 gold, 7 XP), done by an upgrade.
-				TaskManagerScript.instace.taskArena01FoodsUpgrades();
-				// The level map turns the top bar's task button on.
-				DynamicUIScript.instance.taskButton.interactable = true;
+				Assert.Equal(0, Find("Hub/completedTasksFill").GetComponent<Image>().fillAmount);
+				// Task 3, "Buy an upgrade" (100 gold, 7 XP): the kitchen tutorial's Coconut Machine (150 gold, 8 XP).
+				Player.Tap("Hub/multiCuisinePanel/FoodUpgrades");
+				Player.Wait(3);
+				Player.Tap("Upgrades/KitchenTut_01/Next");
+				Player.Tap("Upgrades/_foodUpgrades/kitchenUpgrades/Kitchen0/UpgradeButton");
+				Player.Wait(4);
 				Player.Tap("DynamicUI/taskButton");
 				Player.Wait(0.5f);
 				Assert.Equal("Complete level 1", Text("DynamicUI/TaskPanel_GameObject/TaskList(Clone)/Content/Task1/TaskText"));
-				Assert.False(Find("DynamicUI/TaskPanel_GameObject/TaskList(Clone)/Content/Task1/claimButton").GetComponent<Button>().interactable);
-				Assert.Equal("Upgrade Coconut water Cup", Text("DynamicUI/TaskPanel_GameObject/TaskList(Clone)/Content/Task3/TaskText"));
+				Assert.False(Find("DynamicUI/TaskPanel_GameObject/TaskList(Clone)/Content/Task2/claimButton").GetComponent<Button>().interactable);
+				Assert.Equal("Buy an upgrade", Text("DynamicUI/TaskPanel_GameObject/TaskList(Clone)/Content/Task3/TaskText"));
+				Assert.True(Find("DynamicUI/TaskPanel_GameObject/TaskList(Clone)/Content/Task3/claimButton").GetComponent<Button>().interactable);
 
 				Player.Tap("DynamicUI/TaskPanel_GameObject/TaskList(Clone)/Content/Task3/claimButton");
 				Player.Tap("DynamicUI/TaskPanel_GameObject/TaskList(Clone)/Content/Task3/claimButton");
-				Assert.Equal(600, Gold);
-				Assert.Equal(7, GameRun.Data.getCurrentXP());
+				Assert.Equal(450, Gold);
+				Assert.Equal(15, GameRun.Data.getCurrentXP());
 				Assert.True(GameRun.Data.setClaimedStatus("1-TaskArena01-2", true, false));
 				// The server keeps the claim (the restore reads it back).
 				Assert.True((bool)ServerData("/user-arena/Task/List?arenaNumber=1")[0]["taskList"][2]["isClaimed"]);
@@ -361,6 +365,13 @@ namespace Game.Tests
 				Player.Tap("DynamicUI/taskButton");
 				Player.Wait(0.5f);
 				Assert.Equal("Complete level 1", Text("DynamicUI/TaskPanel_GameObject/TaskList(Clone)/Content/Task1/TaskText"));
+				// Back in the hub, the restaurant panel's task bar shows the done task (1 of 24).
+				Player.Tap("DynamicUI/TaskPanel/Close");
+				Player.Tap("DynamicUI/mainMenuButton");
+				Player.Wait(3);
+				Player.Tap("Hub/Moon");
+				Player.Wait(2);
+				Assert.Equal("4%", Text("Hub/completedTasksText"));
 				game.NoExceptions();
 			}
 		}
