@@ -16,6 +16,9 @@ namespace Host
 		static void BuildHub()
 		{
 			Camera();
+			// The downloader first: its Start looks for the downloaded bundles before the hub's Start reads that.
+			GameObject dlc = Obj("DLC");
+			SetField(dlc.AddComponent<BeingAndAfterDownLoad>(), "easyBgClt", dlc.AddComponent<EasyBgDownloaderCtl>());
 			GameObject hub = Obj("Hub");
 			FoodCourtManager fcm = hub.AddComponent<FoodCourtManager>();
 
@@ -71,8 +74,6 @@ namespace Host
 				Add<Image>("Fill", bar);
 				Add<Text>("Percent", bar);
 			}
-			GameObject dlc = Obj("DLC");
-			SetField(dlc.AddComponent<BeingAndAfterDownLoad>(), "easyBgClt", dlc.AddComponent<EasyBgDownloaderCtl>());
 
 			// The hub's buttons.
 			fcm.FBButton = ButtonTo("FBButton", hub, fcm.mainMenuFBLoginButtonClicked);
@@ -240,13 +241,7 @@ namespace Host
 			}
 			ButtonTo("Close", ui.specialOfferPanel, () => ui.specialOfferPanel.SetActive(false));
 
-			// The DLC popup's button downloads the restaurant chosen in the hub and shows its loader there.
-			ButtonTo("Download", ui.DLCLoadingPopUp, () =>
-			{
-				ui.DLCLoadingPopUp.SetActive(false);
-				(ui.ArenaNum == "4" ? FoodCourtManager.instance.LoadObjectPizza : FoodCourtManager.instance.LoadObjectBeach).SetActive(true);
-				BeingAndAfterDownLoad.instance.HitToDownload();
-			});
+			ButtonTo("Download", ui.DLCLoadingPopUp, () => ui.OnClick("downloadDLC"));
 
 			// The task list: an entry per task of the longest list (27); each reads the next task when shown.
 			DynamicScrollView list = Obj("TaskList", ui.gameObject, null, false).AddComponent<DynamicScrollView>();

@@ -202,6 +202,14 @@ public class DynamicUIScript : MonoBehaviour
                 TaskPanel_GameObject.SetActive(false);
                 break;
 
+            case "downloadDLC":
+                // The restaurant chosen in the hub (ArenaNum "4" the pizzeria, else the seafood)
+                // shows its loader there while its bundles download.
+                DLCLoadingPopUp.SetActive(false);
+                (ArenaNum == "4" ? FoodCourtManager.instance.LoadObjectPizza : FoodCourtManager.instance.LoadObjectBeach).SetActive(true);
+                BeingAndAfterDownLoad.instance.HitToDownload();
+                break;
+
             case "hideDetailedInformation":
                 Detailed_Information.SetActive(false);
                 Detailed_InformationBackground.SetActive(false);

@@ -28,6 +28,13 @@ namespace GameServer
 		// A 1x1 white PNG: the placeholder for every offer image.
 		static readonly byte[] Png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAAC0lEQVR42mP4DwQACfsD/Wj6HMwAAAAASUVORK5CYII=");
 		static readonly TimeSpan Day = TimeSpan.FromHours(24);
+		/// <summary>The DLC bundles served: the pizzeria's and the seafood's sprite bundles the game asks for, for Android and PC.</summary>
+		public static readonly HashSet<string> Bundles = new HashSet<string>(new[]
+		{
+			"1", "2", "3", "4", "Italian-Sprite", "5", "6", "Pizzeria-exterior-Sprite", "7", "8", "9",
+			"beach-1", "beach-2", "beach-3", "BeachExteriorAssets", "beach-4", "beach-5", "beach-6", "beach-7", "BeachExtBackGroundAssets",
+			"beach-8", "beach-9", "beach-10", "beach-11", "beach-12", "Beach-Map-Sprite", "beach-13", "beach-14", "beach-15", "beachbackground"
+		}.SelectMany(n => new[] { n.ToLower() + "_android", n.ToLower() + "_pc" }));
 
 		/// <summary>Builds the server, starts it on url ("http://127.0.0.1:0" picks a free port; read app.Urls) and returns it running.</summary>
 		public static WebApplication Start(string url)
@@ -246,7 +253,7 @@ namespace GameServer
 
 			// ---- files ----
 			app.MapGet("/images/{name}", (string name) => Results.Bytes(Png, "image/png"));
-			app.MapGet("/dlc/{name}", (string name) => Results.Bytes(Encoding.UTF8.GetBytes(name), "application/octet-stream"));
+			app.MapGet("/dlc/{name}", (string name) => Bundles.Contains(name) ? Results.Bytes(Encoding.UTF8.GetBytes(name), "application/octet-stream") : Results.NotFound());
 
 			app.StartAsync().GetAwaiter().GetResult();
 			return app;

@@ -420,12 +420,29 @@ namespace Game.Tests
 				Player.Wait(7);
 				Assert.Equal("DLCDownloadButtonSprite", Find("Hub/Pizzeria/Play").GetComponent<Image>().sprite.name);
 
+				// The server lacks bundle 5: the download stops there, the loader stays and nothing throws.
+				GameServer.Server.Bundles.Remove("5_android");
+				try
+				{
+					Player.Tap("Hub/Pizzeria");
+					Assert.True(Shown("DynamicUI/DLCLoadingPopUp"));
+					Assert.False(Shown("Hub/multiCuisinePanel"));
+					Player.Tap("DynamicUI/DLCLoadingPopUp/Download");
+					Assert.True(Shown("Hub/LoadObjectPizza"));
+					Player.Wait(2);
+					Assert.True(Shown("Hub/LoadObjectPizza"));
+					Assert.True(File.Exists(Path.Combine(game.DataPath, "4_android")));
+					Assert.False(File.Exists(Path.Combine(game.DataPath, "5_android")));
+					game.NoExceptions();
+				}
+				finally { GameServer.Server.Bundles.Add("5_android"); }
+
+				// A later start finishes it; while it downloads, the pizzeria opens nothing.
+				game.Start();
+				Player.Wait(7);
 				Player.Tap("Hub/Pizzeria");
-				Assert.True(Shown("DynamicUI/DLCLoadingPopUp"));
-				Assert.False(Shown("Hub/multiCuisinePanel"));
 				Player.Tap("DynamicUI/DLCLoadingPopUp/Download");
 				Assert.True(Shown("Hub/LoadObjectPizza"));
-				// While it downloads, the pizzeria opens nothing.
 				Player.Tap("Hub/Pizzeria");
 				Assert.False(Shown("DynamicUI/DLCLoadingPopUp"));
 				Assert.False(Shown("Hub/multiCuisinePanel"));
@@ -434,6 +451,10 @@ namespace Game.Tests
 				Assert.True(File.Exists(Path.Combine(game.DataPath, "9_android")));
 				Assert.Equal("PlayButtonImage", Find("Hub/Pizzeria/Play").GetComponent<Image>().sprite.name);
 
+				// Started again with the files there, the button shows the restaurant and opens it.
+				game.Start();
+				Player.Wait(7);
+				Assert.Equal("PlayButtonImage", Find("Hub/Pizzeria/Play").GetComponent<Image>().sprite.name);
 				Player.Tap("Hub/Pizzeria");
 				Assert.True(Shown("Hub/multiCuisinePanel"));
 				Assert.Equal("PIZZERIA", Text("Hub/sceneTitle"));
