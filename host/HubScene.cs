@@ -16,6 +16,8 @@ namespace Host
 		static void BuildHub()
 		{
 			Camera();
+			// The achievements first: the hub's first frame may already reach them (the XP level 5 achievement).
+			BuildAchievements();
 			// The downloader first: its Start looks for the downloaded bundles before the hub's Start reads that.
 			GameObject dlc = Obj("DLC");
 			SetField(dlc.AddComponent<BeingAndAfterDownLoad>(), "easyBgClt", dlc.AddComponent<EasyBgDownloaderCtl>());
@@ -100,8 +102,6 @@ namespace Host
 			fcm.birdGroup = Obj("birdGroup", hub);
 			fcm.Fountain = Obj("Fountain", hub);
 			Fill(fcm, new Dictionary<string, int> { { "currentPlayingLevelAnim", 5 }, { "imageReferencesOfObject", 3 }, { "titleReferencesOfObject", 3 }, { "quantitiesReferencesOfObject", 3 } });
-
-			BuildAchievements();
 		}
 
 		/// <summary>The slot machine (SlotControler on SlotPanel): three reels of the six symbols, three bets; its
@@ -187,6 +187,13 @@ namespace Host
 			Add<Slider>("Bar", progress);
 			item.progressType = new[] { progress, ButtonTo("claim", row, item.AchievementClaimed, false).gameObject };
 			Fill(item);
+			// The top bar it redraws (UpperPanel) is the persistent DynamicUI's.
+			DynamicUIScript ui = DynamicUIScript.instance;
+			manager.goldEarned = ui.goldText;
+			manager.gemsEarned = ui.gemsText;
+			manager.xpEarned = ui.xpText;
+			manager.xpLevel = ui.xpLevelText;
+			manager.xpFill = ui.xpFill;
 			Fill(manager);
 		}
 
@@ -208,7 +215,7 @@ namespace Host
 			}
 			AdsManagerScript ads = Script<AdsManagerScript>(Obj("AdsController", root));
 			ui.getGemsAdsButton.onClick.AddListener(() => ads.ShowRewardedAd("Get1Gem"));
-			Script<Purchaser>(Obj("Purchaser", root), new Dictionary<string, int> { { "CoinHeadText", 7 }, { "CoinPriceText", 7 }, { "GemHeadText", 7 }, { "GemPriceText", 7 }, { "SPCLOfferPrice", 3 } });
+			Purchaser purchaser = Script<Purchaser>(Obj("Purchaser", root), new Dictionary<string, int> { { "CoinHeadText", 7 }, { "CoinPriceText", 7 }, { "GemHeadText", 7 }, { "GemPriceText", 7 }, { "SPCLOfferPrice", 3 } });
 
 			// The ad coins fly through six points to the top bar's coin, where they pay.
 			GameObject coinPath = Obj("CoinPath", root);
@@ -237,6 +244,8 @@ namespace Host
 				Obj("Gems", slot, null, false);
 				SpecialOfferItem item = Script<SpecialOfferItem>(slot);
 				item.TempSprite = null;
+				// Billing's price of the offer is shown on its slot.
+				purchaser.SPCLOfferPrice[i] = item.CostText;
 				ButtonTo("Buy", slot, item.BuyObject);
 			}
 			ButtonTo("Close", ui.specialOfferPanel, () => ui.specialOfferPanel.SetActive(false));

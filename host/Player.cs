@@ -9,13 +9,21 @@ namespace Host
 {
 	public static class Player
 	{
-		/// <summary>The object at a path such as "Canvas/Panel/Button" (inactive ones too), or null.</summary>
+		/// <summary>The object at a path such as "Canvas/Panel/Button" (inactive ones too), or null; a part
+		/// "Name[N]" is the N-th (from 0) of the children so named.</summary>
 		public static GameObject Find(string path)
 		{
 			string[] parts = path.Split('/');
 			foreach (GameObject root in Resources.FindObjectsOfTypeAll<GameObject>().Where(g => g.transform.parent == null && g.name == parts[0]))
 			{
-				Transform t = parts.Length == 1 ? root.transform : root.transform.Find(string.Join("/", parts.Skip(1)));
+				Transform t = root.transform;
+				foreach (string part in parts.Skip(1))
+				{
+					int open = part.EndsWith("]") ? part.LastIndexOf('[') : -1;
+					string name = open > 0 ? part.Substring(0, open) : part;
+					t = t.Cast<Transform>().Where(c => c.name == name).Skip(open > 0 ? int.Parse(part.Substring(open + 1, part.Length - open - 2)) : 0).FirstOrDefault();
+					if (t == null) break;
+				}
 				if (t != null) return t.gameObject;
 			}
 			return null;

@@ -203,6 +203,7 @@ public class GlobalDataHandler : MonoBehaviour
 	{
         yield return new WaitForSeconds(1);
         SetUserData();
+        APIClass._Inst.getGemAds();
         yield return new WaitForSeconds(1);
         Application.LoadLevelAsync("ArenaHub");
 	}

@@ -29,6 +29,8 @@ namespace Game.Tests
 		public void Start()
 		{
 			Engine.Reset();
+			// Each start is a new process: billing (Purchaser's static store) is connected anew.
+			typeof(Purchaser).GetField("m_StoreController", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
 			Engine.PersistentDataPath = DataPath;
 			Scenes.Register();
 			Engine.Start();

@@ -150,6 +150,7 @@ namespace Game.Tests
 				Assert.Equal("20", Text("DynamicUI/GamePlayUpperMenu/SpecialOffers/Items/Offer1/GemText"));
 				Assert.True(Shown("DynamicUI/GamePlayUpperMenu/SpecialOffers/Items/Offer0/Coins"));
 				Assert.NotNull(Find("DynamicUI/GamePlayUpperMenu/SpecialOffers/Items/Offer0").GetComponent<Image>().sprite);
+				Assert.Equal("$0.99", Text("DynamicUI/GamePlayUpperMenu/SpecialOffers/Items/Offer2/CostText"));
 
 				Player.Tap("Hub/SpecialOffers");
 				Assert.True(Shown("DynamicUI/GamePlayUpperMenu/SpecialOffers/specialOfferPanel"));
@@ -202,12 +203,22 @@ namespace Game.Tests
 				Player.Wait(3);
 				Assert.False(Shown("DynamicUI/coinAnimOnMainMenu"));
 				Assert.Equal(550, Gold);
+				Assert.Equal("550", Text("DynamicUI/goldText"));
 
 				Player.Tap("DynamicUI/getGemsAdsButton");
 				Player.Wait(3);
 				Assert.Equal(11, Gems);
+				Assert.Equal("11", Text("DynamicUI/gemsText"));
 				Assert.StartsWith("23:59:", Text("DynamicUI/getGemsAdsText"));
 				Assert.True((bool)ServerData("/user/gem/isUnlock")["flag"]);
+				Player.Tap("DynamicUI/getGemsAdsButton");
+				Player.Wait(3);
+				Assert.Equal(11, Gems);
+
+				// Started again within the day, the button still counts down and pays nothing.
+				game.Start();
+				Player.Wait(7);
+				Assert.StartsWith("23:5", Text("DynamicUI/getGemsAdsText"));
 				Player.Tap("DynamicUI/getGemsAdsButton");
 				Player.Wait(3);
 				Assert.Equal(11, Gems);
@@ -326,6 +337,13 @@ namespace Game.Tests
 				Player.Wait(9);
 				Assert.False(Shown("DynamicUI/XPLevelUpPanel"));
 				Assert.Equal(650, Gold);
+
+				// Any row is claimed: A4, "Novice" (400 gold), the fourth row.
+				GameRun.Data.setServe1Customer();
+				Player.Tap("Hub/Achievements");
+				Assert.Equal("Novice", Text("Achievements/achievementPanel/content/achievementItem(Clone)[3]/titleText"));
+				Player.Tap("Achievements/achievementPanel/content/achievementItem(Clone)[3]/claim");
+				Assert.Equal(1050, Gold);
 				game.NoExceptions();
 			}
 		}

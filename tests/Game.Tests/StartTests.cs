@@ -27,11 +27,14 @@ namespace Game.Tests
 				string token = PlayerPrefs.GetString("Token");
 				game.NoExceptions();
 
-				// A second start of the same install skips registration and keeps the saved game.
+				// A second start of the same install skips registration and keeps the saved game, here
+				// XP level 8 without its level 5 achievement flagged yet.
 				GameRun.Data.setCurrentGold(740);
+				GameRun.Data.setXpLevel(7);
 				game.Start();
 				Player.Wait(5);
 				Assert.Equal("ArenaHub", GameRun.Scene);
+				Assert.Equal("8", GameRun.Find("DynamicUI/xpLevelText").GetComponent<Text>().text);
 				Assert.False(GameRun.Find("APIClass/TermsAndServices").activeInHierarchy);
 				Assert.Equal(token, PlayerPrefs.GetString("Token"));
 				Assert.Equal(740, GameRun.Data.getCurrentGold());
