@@ -16,9 +16,9 @@ namespace Host
 		static void BuildHub()
 		{
 			Camera();
-			// The achievements first: the hub's first frame may already reach them (the XP level 5 achievement).
+			// Built before the hub: its first frame may already reach the achievements (the XP level 5 one),
+			// and the downloader's Start must look for the downloaded bundles before the hub's Start reads that.
 			BuildAchievements();
-			// The downloader first: its Start looks for the downloaded bundles before the hub's Start reads that.
 			GameObject dlc = Obj("DLC");
 			SetField(dlc.AddComponent<BeingAndAfterDownLoad>(), "easyBgClt", dlc.AddComponent<EasyBgDownloaderCtl>());
 			GameObject hub = Obj("Hub");
