@@ -173,7 +173,7 @@ public class APIClass : MonoBehaviour
 			Debug.Log ("My Status After app Launch " + uwr.downloadHandler.text);
 			Dictionary<string, object> dict = Json.Deserialize (uwr.downloadHandler.text) as Dictionary<string, object>;
 
-			if (dict ["status"].ToString () == "True") {
+			if (dict != null && dict.ContainsKey ("status") && dict ["status"].ToString () == "True") {
 				Debug.Log ("App Launch SuccessFull   " + uwr.downloadHandler.text);
 				GlobaldataHnadler.SetActive (true);
 				InterNetIssueImage.SetActive (false);
@@ -215,16 +215,16 @@ public class APIClass : MonoBehaviour
 				if (serverXpLevel < 5) {
 					serverGold = 500;
 					serverGem = 10;
-				} else if (serverXpLevel < 10 && serverXpLevel > 5) {
+				} else if (serverXpLevel < 10 && serverXpLevel >= 5) {
 					serverGold = 1000;
 					serverGem = 20;
-				} else if (serverXpLevel < 15 && serverXpLevel > 10) {
+				} else if (serverXpLevel < 15 && serverXpLevel >= 10) {
 					serverGold = 2000;
 					serverGem = 30;
-				} else if (serverXpLevel < 20 && serverXpLevel > 15) {
+				} else if (serverXpLevel < 20 && serverXpLevel >= 15) {
 					serverGold = 3000;
 					serverGem = 40;
-				} else if (serverXpLevel > 20) {
+				} else if (serverXpLevel >= 20) {
 					serverGold = 5000;
 					serverGem = 50;
 				}
@@ -360,7 +360,7 @@ public class APIClass : MonoBehaviour
 			Debug.Log ("OnRegisterCalled Data  ======   " + uwr.downloadHandler.text);
 			Dictionary<string, object> dict = Json.Deserialize (uwr.downloadHandler.text) as Dictionary<string, object>;
 
-			if (dict ["status"].ToString () == "True") {
+			if (dict != null && dict.ContainsKey ("status") && dict ["status"].ToString () == "True") {
 				Debug.Log ("App OnRegisterCalled SuccessFull");
 				if (dict.ContainsKey ("data")) {
 					Debug.Log("    ########$$$$$$$$$$$$############%%%%%%%%%%%%%%  Old appVersion =    " + PlayerPrefs.GetString("appVersion") + "  $$$$ = " + (dict ["data"] as Dictionary<string,object>)["appVersion"].ToString());
@@ -1860,7 +1860,7 @@ PlayerPrefs.SetInt ("MainMenutut",1);
 		Rect rec = new Rect(0, 0, texture.width, texture.height);
 		string gameStateFilePath = Path.Combine(Application.persistentDataPath, "Image.png");
 		if (!File.Exists(gameStateFilePath)) {
-			File.WriteAllBytes(Application.persistentDataPath + "Image.png", www.bytes);
+			File.WriteAllBytes(gameStateFilePath, www.bytes);
 		}
 		www.Dispose();
 		www = null;
