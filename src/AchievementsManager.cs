@@ -215,9 +215,8 @@ public class AchievementsManager : MonoBehaviour
 
         // Content height matches the rows placed: 5 rows give a height of 1050.
         contentParent.GetComponent<RectTransform>().sizeDelta = j * new Vector2(0, 210);
-        // The content offset uses the claimed count, not the row count, so claimed achievements
-        // still move the list up by 210 each.
-        contentParent.GetComponent<RectTransform>().anchoredPosition = new Vector2(0,ClaimedDictionary.Count * 210); 
+        // The content offset is reset so the list starts at its first row.
+        contentParent.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, 0); 
         
         
         // Runs for achievements 1 to 18 only; later indices are not passed.
