@@ -62,16 +62,14 @@ public class BeingAndAfterDownLoad : MonoBehaviour
 	}
 	void Start ()
 	{
-		// Both checks only record state; with one missing bundle the flag ends false unless a
-		// later bundle exists, since each pass overwrites it.
+		// Both checks only record state; the flag ends false as soon as one bundle is missing.
 		forPizzaDLC ();
 		forBeachDLC ();
 	}
 
 	void forPizzaDLC()
 	{
-		// The pizza flag reflects only the last bundle checked, because every iteration overwrites
-		// it.
+		// The pizza flag stays false once a bundle is missing, because the loop stops there.
 		for (int i = 0; i < LevelDLCSpriteList.Length; i++)
 		{
 			spriteName = LevelDLCSpriteList [i];
@@ -99,6 +97,7 @@ public class BeingAndAfterDownLoad : MonoBehaviour
 			{
 				URL = getURL (assetBundleName);
 				spriteDownloaded = false;
+				break;
 			}
 		}
 	}
@@ -132,6 +131,7 @@ public class BeingAndAfterDownLoad : MonoBehaviour
 			{
 				URL = getURL (assetBundleName);
 				spriteDownloadedBeach = false;
+				break;
 
 			}
 		}

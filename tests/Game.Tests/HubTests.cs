@@ -469,6 +469,16 @@ namespace Game.Tests
 				Assert.True(File.Exists(Path.Combine(game.DataPath, "9_android")));
 				Assert.Equal("PlayButtonImage", Find("Hub/Pizzeria/Play").GetComponent<Image>().sprite.name);
 
+				// With an early bundle gone, the button asks for the download again and it finishes.
+				File.Delete(Path.Combine(game.DataPath, "1_android"));
+				game.Start();
+				Player.Wait(7);
+				Assert.Equal("DLCDownloadButtonSprite", Find("Hub/Pizzeria/Play").GetComponent<Image>().sprite.name);
+				Player.Tap("Hub/Pizzeria");
+				Player.Tap("DynamicUI/DLCLoadingPopUp/Download");
+				Player.Wait(2);
+				Assert.Equal("PlayButtonImage", Find("Hub/Pizzeria/Play").GetComponent<Image>().sprite.name);
+
 				// Started again with the files there, the button shows the restaurant and opens it.
 				game.Start();
 				Player.Wait(7);

@@ -40,9 +40,9 @@ namespace Game.Tests
 		{
 			using (var game = new GameRun())
 			{
-				// The last of the seafood bundles, the one its check goes by, is on the device already.
+				// The seafood bundles are on the device already.
 				Directory.CreateDirectory(game.DataPath);
-				File.WriteAllText(Path.Combine(game.DataPath, "beachbackground_android"), "");
+				foreach (string name in GameServer.Server.Bundles.Where(n => n.StartsWith("beach") && n.EndsWith("_android"))) File.WriteAllText(Path.Combine(game.DataPath, name), "");
 				game.StartToHub();
 				Assert.False(BeingAndAfterDownLoad.instance.spriteDownloaded);
 				PlayerPrefs.SetInt("seafoodUnlocked", 1);
