@@ -14,7 +14,8 @@ public class ColorBliendScript : MonoBehaviour
 
         // A missing key reads as 0, so the first tick shows by default. Ticks are only switched on
         // here, never off.
-        switch (PlayerPrefs.GetInt("ColorBliend"))
+        num = PlayerPrefs.GetInt("ColorBliend");
+        switch (num)
         {
             case 0:
                 tick0.SetActive(true);
@@ -47,8 +48,8 @@ public class ColorBliendScript : MonoBehaviour
         num = colorNum;
     }
     /// <summary>
-    /// Saves num, which stays 0 unless colorBliend was called since this component loaded. The tick
-    /// shown and the saved value come from separate handlers.
+    /// Saves num, which holds the saved setting read in OnEnable unless colorBliend was called
+    /// since. The tick shown and the saved value come from separate handlers.
     /// </summary>
     public void colorBliendOKButtonClicked(GameObject obj)
     {
