@@ -196,7 +196,7 @@ public class ExteriorItemUpgrades : MonoBehaviour
 					// A gem price of "0" shows the coin-only layout; otherwise both prices are
 					// shown, unless a timer is running.
 					if (needGoldGem (1, upgrade) == "0") {
-						OnlyCoin.SetActive (true);
+						OnlyCoin.SetActive (!GlobalDataHandler.instance.getInteriorUpgradeBoolStatus (arenaNum + upgradeType + UpgradesNumberAsPerDynamicDB));
 						Coin_Gem.SetActive (false);
 
 						needGoldGem (0, upgrade); 
