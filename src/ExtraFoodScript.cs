@@ -29,6 +29,7 @@ public class ExtraFoodScript : MonoBehaviour {
 	private Vector3 BoxColliderIntialSize;
 	private SpriteRenderer spt;
 	private int check;
+	private bool isReturning;
 
 	GameObject otherObject;
 	OnTriggerOtherObject foodTriggerScript;
@@ -54,10 +55,23 @@ public class ExtraFoodScript : MonoBehaviour {
 		gameObject.transform.localScale = new Vector3(StartScale.x, StartScale.y);
 		check = 0;
 		bxc.size = new Vector3(BoxColliderIntialSize.x, BoxColliderIntialSize.y);
-		// The handlers are added on every enable and never removed, so each disable and enable
-		// cycle adds one more call per press and release.
+		if (isReturning)
+		{
+			isReturning = false;
+			GamePlayAssistance.pickDownShortLayers(gameObject.transform);
+			canMove = true;
+			bxc.enabled = true;
+			spt.enabled = true;
+		}
+		// The handlers are added on every enable and removed on every disable.
 		GetComponent<TouchScript.Gestures.PressGesture>().Pressed += pressedhandler;
 		GetComponent<TouchScript.Gestures.ReleaseGesture>().Released += releasedHandler;
+	}
+
+	void OnDisable()
+	{
+		GetComponent<TouchScript.Gestures.PressGesture>().Pressed -= pressedhandler;
+		GetComponent<TouchScript.Gestures.ReleaseGesture>().Released -= releasedHandler;
 	}
 	
 	void Start () {
@@ -131,6 +145,7 @@ public class ExtraFoodScript : MonoBehaviour {
 		yield return new WaitForEndOfFrame();
 		transform.localEulerAngles = Vector3.zero;
 		canMove = false;
+		isReturning = true;
 		float distance = Vector3.Distance(transform.position, startPos);
 		while (distance > 0.1f)
 		{
@@ -143,6 +158,7 @@ public class ExtraFoodScript : MonoBehaviour {
 		GamePlayAssistance.scaleDownObject(gameObject.transform);
 		GamePlayAssistance.pickDownShortLayers(gameObject.transform);
 		canMove = true;
+		isReturning = false;
 		transform.position = startPos;
 		bxc.enabled = true;
 		if(myItemType==ItemType.Celery||myItemType==ItemType.Lemon||myItemType==ItemType.Sauce)
@@ -163,8 +179,8 @@ public class ExtraFoodScript : MonoBehaviour {
 						break;
 				}
 		}
-		spt.enabled = true;
 		}
+		spt.enabled = true;
 		bxc.size = new Vector3(BoxColliderIntialSize.x,BoxColliderIntialSize.y);
 	}
 
@@ -178,11 +194,11 @@ public class ExtraFoodScript : MonoBehaviour {
 			switch (other.name)
 			{
 				case "FoodGroup":
-					foodTriggerScript = other.GetComponent<OnTriggerOtherObject>();
+					OnTriggerOtherObject otherFoodScript = other.GetComponent<OnTriggerOtherObject>();
 					switch (gameObject.name)
 					{
 						case "celerySeving":
-							if (!foodTriggerScript.Celery)
+							if (!otherFoodScript.Celery)
 							{
 								for (int i = 0; i < Arena02GameManager.instance.FoodOnTable.Length; i++)
 								{
@@ -199,7 +215,7 @@ public class ExtraFoodScript : MonoBehaviour {
 							}
 							break;
 						case "sauceServing":
-							if (!foodTriggerScript.Sauce)
+							if (!otherFoodScript.Sauce)
 							{
 								for (int i = 0; i < Arena02GameManager.instance.FoodOnTable.Length; i++)
 								{
@@ -216,7 +232,7 @@ public class ExtraFoodScript : MonoBehaviour {
 							}
 							break;
 						case "lemonServing":
-							if (!foodTriggerScript.Lemon)
+							if (!otherFoodScript.Lemon)
 							{
 								for (int i = 0; i < Arena02GameManager.instance.FoodOnTable.Length; i++)
 								{
