@@ -306,6 +306,7 @@ public class ExtraFoodScriptArena03 : MonoBehaviour
         switch (other.name)
         {
             case "FoodGroup":
+                OnTriggerOtherObjectArena03 previousTriggerScript = foodTriggerScript;
                 foodTriggerScript = other.GetComponent<OnTriggerOtherObjectArena03>();
                 switch (this.gameObject.name)
                 {
@@ -385,6 +386,10 @@ public class ExtraFoodScriptArena03 : MonoBehaviour
                         }
                         break;
                 }
+                if (otherObject != other.gameObject)
+                {
+                    foodTriggerScript = previousTriggerScript;
+                }
                 break;
 
             case "dustbin_main":
@@ -434,9 +439,9 @@ public class ExtraFoodScriptArena03 : MonoBehaviour
                     case "TopingsCandyServing":
                     case "TopingsBoneCandyServing":
                         // foodTriggerScript may have been cleared earlier, either by the dish loop
-                        // or by a drop. Leaving a FoodGroup with a topping after that would
-                        // dereference null.
-                        if (!foodTriggerScript.IsCoocked)
+                        // or by a drop. Leaving a FoodGroup with a topping after that skips
+                        // the check.
+                        if (foodTriggerScript != null && !foodTriggerScript.IsCoocked)
                         {
                             if (other.transform.localScale.x > 1)
                             {
