@@ -257,6 +257,9 @@ public class ExtraFoodScriptArena04 : MonoBehaviour
     {
         yield return new WaitForEndOfFrame();
 
+        // Another glide started in the same frame already owns the return.
+        if (!canMove) yield break;
+
         transform.localEulerAngles = Vector3.zero;
 
         // While this is false for the whole glide, presses, drags and releases are all ignored.
@@ -348,6 +351,7 @@ public class ExtraFoodScriptArena04 : MonoBehaviour
         switch (other.name)
         {
             case "FoodGroup":
+                OnTriggerOtherObjectArena04 previousFoodScript = foodTriggerScript;
                 foodTriggerScript = other.GetComponent<OnTriggerOtherObjectArena04>();
                 switch (this.gameObject.name)
                 {
@@ -499,6 +503,10 @@ public class ExtraFoodScriptArena04 : MonoBehaviour
                             GamePlayAssistance.scaleUpObject(other.gameObject.transform);
                         }
                         break;
+                }
+                if (otherObject != other.gameObject)
+                {
+                    foodTriggerScript = previousFoodScript;
                 }
                 break;
 
