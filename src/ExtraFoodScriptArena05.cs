@@ -405,6 +405,7 @@ public class ExtraFoodScriptArena05 : MonoBehaviour
             }
             else
             {
+                foodTriggerScript = otherObject.GetComponent<OnTriggerOtherObjectArena05>();
                 switch (this.gameObject.name)
                 {
                     case "candySeving":
