@@ -11,6 +11,7 @@ public class FoodCookTimerUI : MonoBehaviour {
 	void OnEnable()
 	{
         cooking360Image.fillAmount = 0;
+        CancelInvoke("startCookingTimer");
         InvokeRepeating("startCookingTimer", 0.1f, 0.1f);
 
 		
@@ -19,7 +20,7 @@ public class FoodCookTimerUI : MonoBehaviour {
 
 	void startCookingTimer () 
 	{
-		if (cooking360Image.fillAmount <= 1) {
+		if (cooking360Image.fillAmount < 1) {
             // Each step adds 1/(cookTime*10); a cookTime of 0 makes the step infinite and fills
             // the ring on the first tick.
             cooking360Image.fillAmount += (1 / (cookTime*10));
