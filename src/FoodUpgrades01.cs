@@ -644,14 +644,14 @@ public class FoodUpgrades01 : MonoBehaviour
                     } else {
                             // Cost badges come back only for a nonzero cost, matching the hiding
                             // done by the switch above.
-                            if (coin != "0") {
+                            if (coin != "0" && upgrade < 3) {
                                 NeedGold.SetActive (true);
                             }
-                            if (gem != "0") {
+                            if (gem != "0" && upgrade < 3) {
                                 NeedGem.SetActive (true);
                             }
 
-                            Xp.SetActive (true);
+                            Xp.SetActive (upgrade < 3);
                             UpgradeBox.SetActive (true);
 
                             if (upgrade < 3) {
@@ -680,13 +680,13 @@ public class FoodUpgrades01 : MonoBehaviour
                             }
                         }
                 } else {
-                    if (coin != "0") {
+                    if (coin != "0" && upgrade < 3) {
                         NeedGold.SetActive (true);
                     }
-                    if (gem != "0") {
+                    if (gem != "0" && upgrade < 3) {
                         NeedGem.SetActive (true);
                     }
-                    Xp.SetActive (true);
+                    Xp.SetActive (upgrade < 3);
                     UpgradeBox.SetActive (true);
 
                     if (upgrade < 3) {

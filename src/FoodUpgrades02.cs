@@ -776,12 +776,12 @@ public class FoodUpgrades02 : MonoBehaviour {
 				{
 					// A re-render after switching back from the machine must restore whatever the
 					// machine branch hid. The costs come back only when they are non-zero.
-					if (coin != "0")
+					if (coin != "0" && upgrade < 3)
 						NeedGold.SetActive (true);
-					if (gem != "0")
+					if (gem != "0" && upgrade < 3)
 						NeedGem.SetActive (true);
 
-					Xp.SetActive (true);
+					Xp.SetActive (upgrade < 3);
 					UpgradeBox.SetActive (true);
 					
 					if (upgrade < 3) 

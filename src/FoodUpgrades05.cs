@@ -997,9 +997,9 @@ public class FoodUpgrades05 : MonoBehaviour
                     {
                         // A badge is shown again only for a cost that is not zero. coin and gem
                         // still hold the values set by needGoldGem in the switch above.
-                        if (coin != "0") { NeedGold.SetActive(true); }
-                        if (gem != "0") { NeedGem.SetActive(true); }
-                        Xp.SetActive(true);
+                        if (coin != "0" && upgrade < 3) { NeedGold.SetActive(true); }
+                        if (gem != "0" && upgrade < 3) { NeedGem.SetActive(true); }
+                        Xp.SetActive(upgrade < 3);
                         UpgradeBox.SetActive(true);
                         // A card still showing its unlock message keeps the upgrade button hidden.
                         if (upgrade < 3 && !UnlockText.gameObject.activeSelf)
@@ -1032,9 +1032,9 @@ public class FoodUpgrades05 : MonoBehaviour
                 }
                 else
                 {
-                    if (coin != "0") { NeedGold.SetActive(true); }
-                    if (gem != "0") { NeedGem.SetActive(true); }
-                    Xp.SetActive(true);
+                    if (coin != "0" && upgrade < 3) { NeedGold.SetActive(true); }
+                    if (gem != "0" && upgrade < 3) { NeedGem.SetActive(true); }
+                    Xp.SetActive(upgrade < 3);
                     UpgradeBox.SetActive(true);
                     if (upgrade < 4 && !UnlockText.gameObject.activeSelf)
                     {
