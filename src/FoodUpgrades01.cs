@@ -726,8 +726,7 @@ public class FoodUpgrades01 : MonoBehaviour
     {
         if (upgradeType.Contains ("FoodUpgrades")) {
            
-            // For this card an upgrade can only start below level 3. Other cards rely on the
-            // button being hidden at the maximum.
+            // For this card an upgrade can only start below level 3.
             if (foodtemp.Contains ("10")) {
                 if (upgrade < 3) {
                     StartCoroutine (upgradeClick (count));
@@ -751,7 +750,7 @@ public class FoodUpgrades01 : MonoBehaviour
         // Both balances must cover the displayed costs. A failed check spends nothing and shows
         // the shortage for gold first.
         if (GlobalDataHandler.instance.getCurrentGold () >= int.Parse (coin) && GlobalDataHandler.instance.getCurrentGem () >= int.Parse (gem)) {
-            if (upgrade < 4) {
+            if (upgrade < 3) {
                 // Disabled for the whole effect so repeated taps cannot start a second charge.
                 UpgradeButton.interactable = false;
 				upgrade++;

@@ -846,7 +846,7 @@ public class FoodUpgrades02 : MonoBehaviour {
 		// must cover their cost, or nothing is charged.
 		if (GlobalDataHandler.instance.getCurrentGold () >= int.Parse (coin) && GlobalDataHandler.instance.getCurrentGem () >= int.Parse (gem)) 
 		{
-			if (upgrade < 4) 
+			if (upgrade < 3) 
 			{
 				//Disable Upgrade Button interActable false
 				UpgradeButton.interactable = false;

@@ -817,7 +817,7 @@ public class FoodUpgrades04 : MonoBehaviour
         // nothing changes except the feedback below.
         if (GlobalDataHandler.instance.getCurrentGold() >= int.Parse(coin) && GlobalDataHandler.instance.getCurrentGem() >= int.Parse(gem))
         {
-            if (upgrade < 4)
+            if (upgrade < 3)
             {
                 // Disabled first, so further taps during the 3 s wait cannot start a second
                 // charge.

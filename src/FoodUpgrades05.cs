@@ -1109,7 +1109,7 @@ public class FoodUpgrades05 : MonoBehaviour
         // coin and gem come from the last needGoldGem call, and "0" means free.
         if (GlobalDataHandler.instance.getCurrentGold() >= int.Parse(coin) && GlobalDataHandler.instance.getCurrentGem() >= int.Parse(gem))
         {
-            if (upgrade < 4)
+            if (upgrade < 3)
             {
                 // The button is disabled for the whole effect, so repeated taps cannot charge
                 // twice while the coroutine waits.

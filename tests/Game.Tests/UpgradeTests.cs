@@ -159,6 +159,32 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void AKitchenCardsLastStepLeftDuringItsEffectChargesNothingMoreWhenItIsBack()
+		{
+			using (var game = new GameRun())
+			{
+				game.StartToHub();
+				GameRun.Data.setUpgradeStatus("5-IceCreamKitchenUpgrades-0", 2, true);
+				GameRun.Data.setCurrentGold(5000);
+				GameRun.Data.setCurrentGems(50);
+				OpenUpgrades(5, false);
+				Player.Tap("Upgrades/_foodUpgrades/KitchenTab");
+				// The Ice Tea Dispenser's last step (1800 gold, 10 gems); the food tab is opened during its effect.
+				Assert.Equal("1800", Text(Kitchen + "Kitchen0/NeedGoldText"));
+				Player.Tap(Kitchen + "Kitchen0/UpgradeButton");
+				Player.Tap("Upgrades/_foodUpgrades/FoodTab");
+				Player.Tap("Upgrades/_foodUpgrades/KitchenTab");
+				Player.Tap(Kitchen + "Kitchen0/UpgradeButton");
+				Player.Wait(4);
+				Assert.Equal(3, GameRun.Data.setUpgradeStatus("5-IceCreamKitchenUpgrades-0"));
+				Assert.Equal(3200, GameRun.Data.getCurrentGold());
+				Assert.Equal(40, GameRun.Data.getCurrentGem());
+				Assert.False(Shown(Kitchen + "Kitchen0/Xp"));
+				game.NoExceptions();
+			}
+		}
+
+		[Fact]
 		public void AnExteriorUpgradePaysRunsItsTimerAndRaisesTheLevelWhenTheTimerEnds()
 		{
 			using (var game = new GameRun())
