@@ -563,7 +563,7 @@ public class FoodUpgrades03 : MonoBehaviour
 		// Both balances must cover their prices. A price of "0" always passes, so a gold-only
 		// upgrade needs no gems.
 		if(GlobalDataHandler.instance.getCurrentGold() >= int.Parse(coin) && GlobalDataHandler.instance.getCurrentGem() >= int.Parse(gem)){
-			if(upgrade < 4)
+			if(upgrade < 3)
           {
 				// The button stays disabled for the whole three-second effect so a second tap
 				// cannot raise the level twice.
