@@ -751,16 +751,15 @@ public class GUIScript : MonoBehaviour {
         StartCoroutine(goldBarProgress(gold,bonus,dustBinBool));
 
         // In the dust-bin path the gold argument is a loss. If the loss is at least the whole
-        // total, coin and bonus both drop to 0. Otherwise it comes only out of coin, which can
-        // then go below zero when the loss is bigger than coin but smaller than coin plus bonus.
-        // Nothing happens while coin is zero or less.
+        // total, coin and bonus both drop to 0. Otherwise it comes out of coin first, and any
+        // part bigger than coin comes out of bonus. Nothing happens while the total is zero.
         if (dustBinBool)
         {
-            if (levelCoin <= 0)
+            if ((levelCoin + levelBonus) <= 0)
             {
 
             }
-            else if (levelCoin > 0 && (levelCoin + levelBonus) <= gold)
+            else if ((levelCoin + levelBonus) <= gold)
             {
                 levelCoin = 0;
                 levelBonus = 0;
@@ -768,6 +767,11 @@ public class GUIScript : MonoBehaviour {
             else
             {
                 levelCoin = levelCoin - gold;
+                if (levelCoin < 0)
+                {
+                    levelBonus += levelCoin;
+                    levelCoin = 0;
+                }
             }
         }
         else

@@ -241,6 +241,20 @@ namespace Game.Tests
 				Player.Drag("Kitchen/fishPot0/fish", "Kitchen/dustbin_main");
 				Player.Wait(1);
 				Assert.Equal(earned - 7, Earned);
+
+				// Shrimps with all three side items in the bin take the 10 coins left; a sauce binned
+				// after that comes out of the 3 in tips.
+				Player.Tap("Kitchen/PlateStack");
+				Player.Tap("Kitchen/shrimpsTank");
+				Player.Wait(14);
+				foreach (string food in new[] { "shrimpsPot0/shrimps", "celerySeving", "SauceStation/sauceServing", "lemonServing" }) Player.Drag("Kitchen/" + food, plate);
+				Player.Wait(0.5f);
+				Player.Drag(plate, "Kitchen/dustbin_main");
+				Player.Wait(1);
+				Assert.Equal(3, Earned);
+				Player.Drag("Kitchen/SauceStation/sauceServing", "Kitchen/dustbin_main");
+				Player.Wait(1);
+				Assert.Equal(2, Earned);
 				game.NoExceptions();
 			}
 		}
