@@ -59,6 +59,7 @@ public class ItemIngredientsScript : MonoBehaviour
     void OnEnable()
     {
         reachedPlate = false;
+        otherObject = null;
        
     }
 
