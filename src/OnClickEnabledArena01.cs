@@ -35,6 +35,8 @@ public class OnClickEnabledArena01 : MonoBehaviour {
 
 	int TargetForMachineBust;
 
+	Coroutine correctButtonTextRoutine;
+
 	void OnEnable () {
 		GetComponent<PressGesture> ().Pressed += pressedhandler;
 		GetComponent<ReleaseGesture> ().Released += releasedHandler;
@@ -81,10 +83,11 @@ public class OnClickEnabledArena01 : MonoBehaviour {
 			StartCoroutine (playMecAnim());
 		} else {
 			CorrectButtonText.SetActive (true);
-			// This stops every coroutine on this object, including a running repair or corn timer,
-			// so the warning's 3 second hide timer is the only one left.
-			StopAllCoroutines ();
-			StartCoroutine (DisableCorrectButtonText ());
+			// This restarts only the message timer; a running repair or corn timer keeps going.
+			if (correctButtonTextRoutine != null) {
+				StopCoroutine (correctButtonTextRoutine);
+			}
+			correctButtonTextRoutine = StartCoroutine (DisableCorrectButtonText ());
 		}
 		
 	}

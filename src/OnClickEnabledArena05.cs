@@ -31,6 +31,8 @@ public class OnClickEnabledArena05 : MonoBehaviour
 
     int TargetForMachineBust;
 
+    Coroutine correctButtonTextRoutine;
+
     private void OnEnable()
     {
         // Handlers are added here and removed in OnDisable, so each enable adds exactly one
@@ -76,9 +78,12 @@ public class OnClickEnabledArena05 : MonoBehaviour
         else
         {
             CorrectButtonText.SetActive(true);
-            // This also stops any running repair animation or dispense coroutine on this object.
-            StopAllCoroutines();
-            StartCoroutine(DisableCorrectButtonText());
+            // This restarts only the message timer; a running repair or dispense keeps going.
+            if (correctButtonTextRoutine != null)
+            {
+                StopCoroutine(correctButtonTextRoutine);
+            }
+            correctButtonTextRoutine = StartCoroutine(DisableCorrectButtonText());
         }
     }
     IEnumerator DisableCorrectButtonText()
