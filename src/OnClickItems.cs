@@ -67,6 +67,7 @@ public class OnClickItems : MonoBehaviour {
                 case 2:
                     StartCoroutine(cookingChickens(8));
                     break;
+                case 3:
                 case 4:
                     StartCoroutine(cookingChickens(5));
                     break;
