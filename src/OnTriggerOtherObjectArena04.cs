@@ -663,6 +663,20 @@ public class OnTriggerOtherObjectArena04 : MonoBehaviour
                 PizzaRefrence = null;
                 break;
 
+            case "plateSQ_1":
+            case "plateSQ_2":
+            case "plateSQ_3":
+            case "plateCircle_1":
+            case "plateCircle_2":
+            case "plateCircle_3":
+
+                if (otherObject == other.gameObject)
+                {
+                    otherObject = null;
+                    CoockedPizzaRefrence = null;
+                }
+                break;
+
         }
     }
 
