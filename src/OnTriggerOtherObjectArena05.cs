@@ -256,9 +256,8 @@ public class OnTriggerOtherObjectArena05 : MonoBehaviour
             case "plate_4":
             case "plate_5":
             case "plate_6":
-                // The plate target is dropped on exit only when cooked, so otherwise the last
-                // plate touched stays targeted.
-                if(IsCoocked)
+                // The plate target is dropped on exit when it is the plate being left.
+                if (otherObject == other.gameObject)
                 {
                     otherObject = null;
                     plateRefrence = null;
