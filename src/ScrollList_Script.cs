@@ -127,7 +127,7 @@ public class ScrollList_Script : MonoBehaviour
 	}
 
 
-	void OnDisable()
+	void OnDestroy()
 	{
 		if (gameObject.name == "PanelDummy")
 		{
