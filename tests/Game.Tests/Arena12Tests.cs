@@ -1,4 +1,4 @@
-// J19, J20, J24, J25: the restaurants Arena01 and Arena02 (kitchens, customers, coins), the bin and
+// The restaurants Arena01 and Arena02 (kitchens, customers, coins), the bin and
 // the level's end, played through the host's taps and drags.
 using System.Linq;
 using Host;

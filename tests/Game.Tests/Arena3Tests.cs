@@ -1,4 +1,4 @@
-// J21: the bakery (Arena03): plates, creams and toppings, the ovens, espresso and doughnuts, the bin
+// The bakery (Arena03): plates, creams and toppings, the ovens, espresso and doughnuts, the bin
 // and the level-1 tutorial, played through the host's taps and drags.
 using Host;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// J22, J23: the pizzeria (Arena04) and the frozen-dessert restaurant (Arena05): their kitchens,
+// The pizzeria (Arena04) and the frozen-dessert restaurant (Arena05): their kitchens,
 // dishes, drinks, machines and the level-1 tutorial, played through the host's taps and drags.
 using System.Linq;
 using Host;

@@ -1,4 +1,4 @@
-// J30: the Encryption package's own example (example.cs) and the XOR example (TestEncp.cs), run on
+// The Encryption package's own example (example.cs) and the XOR example (TestEncp.cs), run on
 // an object as the host runs scripts; what they print is read back.
 using Host;
 using SimpleXOREncryption;

@@ -1,4 +1,4 @@
-// J4-J17: the hub (ArenaHub) and its panels, played through the host's taps against the server stand-in.
+// The hub (ArenaHub) and its panels, played through the host's taps against the server stand-in.
 using System.Text.Json.Nodes;
 using Host;
 using UnityEngine;
@@ -15,7 +15,7 @@ namespace Game.Tests
 		static int Gems { get { return GameRun.Data.getCurrentGem(); } }
 
 		[Fact]
-		public void J4_ARestaurantPanelShowsItsStatsAndPlayOpensItsLevelMap()
+		public void ARestaurantPanelShowsItsStatsAndPlayOpensItsLevelMap()
 		{
 			using (var game = new GameRun())
 			{
@@ -41,7 +41,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J5_ARestaurantUnlocksWithItsXpLevelGoldAndGemsAndIsRefusedWithoutThem()
+		public void ARestaurantUnlocksWithItsXpLevelGoldAndGemsAndIsRefusedWithoutThem()
 		{
 			using (var game = new GameRun())
 			{
@@ -84,7 +84,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J6_TheDailyEarningsCountDownAndAreClaimedOnce()
+		public void TheDailyEarningsCountDownAndAreClaimedOnce()
 		{
 			using (var game = new GameRun())
 			{
@@ -115,7 +115,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J7_TheDailyRewardShowsWhenTheHubOpensAndIsPaidOnceAfterTheServerConfirms()
+		public void TheDailyRewardShowsWhenTheHubOpensAndIsPaidOnceAfterTheServerConfirms()
 		{
 			using (var game = new GameRun())
 			{
@@ -140,7 +140,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J8_SpecialOffersComeFromTheServerWithTheirPicturesAndBuyingThemGoesThroughBilling()
+		public void SpecialOffersComeFromTheServerWithTheirPicturesAndBuyingThemGoesThroughBilling()
 		{
 			using (var game = new GameRun())
 			{
@@ -167,7 +167,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J9_GoldAndGemPacksArePaidOnlyWhenBillingSaysPaid()
+		public void GoldAndGemPacksArePaidOnlyWhenBillingSaysPaid()
 		{
 			using (var game = new GameRun())
 			{
@@ -191,7 +191,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J10_AnAdPaysItsCoinWhenItReachesTheTopBarAndTheGemAdCoolsDown()
+		public void AnAdPaysItsCoinWhenItReachesTheTopBarAndTheGemAdCoolsDown()
 		{
 			using (var game = new GameRun())
 			{
@@ -234,7 +234,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J11_TheSlotMachineTakesTheBetPaysThreeMatchingSymbolsAndRefusesWithoutGold()
+		public void TheSlotMachineTakesTheBetPaysThreeMatchingSymbolsAndRefusesWithoutGold()
 		{
 			using (var game = new GameRun())
 			{
@@ -275,7 +275,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J12_FacebookLoginShowsTheNameAndPictureAndTellsTheServer()
+		public void FacebookLoginShowsTheNameAndPictureAndTellsTheServer()
 		{
 			using (var game = new GameRun())
 			{
@@ -299,7 +299,7 @@ namespace Game.Tests
 		const string FirstAchievement = "Achievements/achievementPanel/content/achievementItem(Clone)";
 
 		[Fact]
-		public void J13_J16_AnAchievementIsClaimedOnceAndTheXpLevelItCrossesPaysItsRewardOnce()
+		public void AnAchievementIsClaimedOnceAndTheXpLevelItCrossesPaysItsRewardOnce()
 		{
 			using (var game = new GameRun())
 			{
@@ -349,7 +349,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J14_TheTaskListShowsTheArenasTasksAndADoneTaskIsClaimedOnce()
+		public void TheTaskListShowsTheArenasTasksAndADoneTaskIsClaimedOnce()
 		{
 			using (var game = new GameRun())
 			{
@@ -395,7 +395,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J15_TheSoundSlidersAndButtonsSetTheMixerAndAreKept()
+		public void TheSoundSlidersAndButtonsSetTheMixerAndAreKept()
 		{
 			using (var game = new GameRun())
 			{
@@ -428,7 +428,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J17_OnAndroidThePizzeriaPlaysOnlyAfterItsDlcIsDownloaded()
+		public void OnAndroidThePizzeriaPlaysOnlyAfterItsDlcIsDownloaded()
 		{
 			using (var game = new GameRun())
 			{

@@ -1,4 +1,4 @@
-// J18: the level map (Menu0N) and the loading of a level's arena.
+// The level map (Menu0N) and the loading of a level's arena.
 using Host;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Plain slips of the game's rules (shared/GAPS.md section 5), grouped by the job each belongs to,
+// Plain slips of the game's rules, grouped by the job each belongs to,
 // played through the hub, upgrade and arena scenes; a few rules are run on the game's own code.
 using Host;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// J1-J3: the start, from scene 0 to the hub, against the server stand-in.
+// The start, from scene 0 to the hub, against the server stand-in.
 using Host;
 using UnityEngine;
 using UnityEngine.UI;

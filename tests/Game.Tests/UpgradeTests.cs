@@ -1,4 +1,4 @@
-// J26-J29: the upgrade scenes (Arena01Upgrades..Arena05Upgrades): food and kitchen cards, exterior
+// The upgrade scenes (Arena01Upgrades..Arena05Upgrades): food and kitchen cards, exterior
 // items with their timers, the extra food, the automatic-machine offer and its toggle.
 using Host;
 using UnityEngine;
