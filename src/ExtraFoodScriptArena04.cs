@@ -194,9 +194,6 @@ public class ExtraFoodScriptArena04 : MonoBehaviour
         {
             isPicked = false;
 
-            // MoveToPosition first waits for the end of the frame. That means triggerObjects and
-            // the branch changes below all take effect before any movement starts.
-            StartCoroutine(MoveToPosition());
             // Result codes: 0 means no target, 1 means placed on a food, 2 means dropped in the
             // bin.
             check = triggerObjects();
@@ -256,9 +253,6 @@ public class ExtraFoodScriptArena04 : MonoBehaviour
     IEnumerator MoveToPosition()
     {
         yield return new WaitForEndOfFrame();
-
-        // Another glide started in the same frame already owns the return.
-        if (!canMove) yield break;
 
         transform.localEulerAngles = Vector3.zero;
 
