@@ -22,7 +22,7 @@ public class BerriesScript : MonoBehaviour {
 
 	public void fillBerries(int birriesNum)
 	{
-		// The berries present are the tray's children (CurrentBerries was never set, so none were put on it).
+		// The berries present are the tray's children.
 		CurrentBerries = transform.childCount;
 		// The loop is bounded by CurrentBerries, not by the child count, so birriesNum only cuts
 		// it short.

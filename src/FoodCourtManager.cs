@@ -120,7 +120,7 @@ public class FoodCourtManager : MonoBehaviour
     void Start()
     {
         Init();
-        // Opening the hub checks for a daily reward (nothing called this before).
+        // Opening the hub checks for a daily reward.
         CallDailyRewardIenum();
     }
 

@@ -99,7 +99,7 @@ public class RedBerriesScript : MonoBehaviour
                 StartCoroutine(MoveToPosition(true));// to order and reset
                 // Child 3 of the customer is hidden once that customer has been served.
                 otherObject.transform.GetChild(3).gameObject.SetActive(false);
-                // The customer pays for the extra item it asked for (nothing called this before).
+                // The customer pays for the extra item it asked for.
                 otherObject.GetComponent<CustomerScript>().RemoveOrderExtraFoodFromBoard();
             }
         }
