@@ -2382,8 +2382,8 @@ public class CustomerScript : MonoBehaviour
                 myWaitingTime = 0f;
             }
 
-            // The dish's position before removal selects plate child 5, 6 or 7. This loop has no
-            // break, so after RemoveAt it goes on scanning the shifted list.
+            // The dish's position before removal selects plate child 5, 6 or 7. break stops after
+            // the first match, so only one copy of a repeated dish is removed per serve.
             for (int a = 0; a < myOrder02.Count; a++)
             {
                 if (myOrder02[a] == orderNo)
@@ -2402,6 +2402,7 @@ public class CustomerScript : MonoBehaviour
 						plateOfEatableOrder.transform.GetChild(7).transform.GetComponent<DestroyScript>().distroyMe();
 					}
                     SoundScript._instance.playMe(SoundScript._instance.foodPickandDrop);
+                    break;
                 }
             }
         }

@@ -577,7 +577,7 @@ public class FoodItemUpgrades : MonoBehaviour
     IEnumerator upgradeClick(int count) {
         if (GlobalDataHandler.instance.getCurrentGold() >= int.Parse(coin) && GlobalDataHandler.instance.getCurrentGem() >= int.Parse(gem))
         {
-            if (upgrade < 4)
+            if (upgrade < 3)
             {
                 // The button is disabled before any state changes, so a second click during the
                 // wait cannot buy the same level twice.

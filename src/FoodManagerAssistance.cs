@@ -1165,6 +1165,10 @@ public static class FoodManagerAssistance
 				upgradeValue ("2","5");
 				totalcoinsSpent+= int.Parse (gerStringValuesByParts (DBAccessBridge.instanceDB.currentUpgradeModel.pricePerPortion, upgrade));
 			}
+			if (DBAccessBridge.instanceDB.getCurrentLevelValuesForUpgrades ("7", "2", "-MalibuSeaKitchenUpgrades-")) {			
+				upgradeValue ("2","6");
+				totalcoinsSpent+= int.Parse (gerStringValuesByParts (DBAccessBridge.instanceDB.currentUpgradeModel.pricePerPortion, upgrade));
+			}
 			return totalcoinsSpent;
 		case "FISH_LEMON_CELERY":
 			if (DBAccessBridge.instanceDB.getCurrentLevelValuesForUpgrades ("7", "2", "-MalibuSeaFoodUpgrades-")) {			

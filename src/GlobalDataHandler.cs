@@ -179,6 +179,7 @@ public class GlobalDataHandler : MonoBehaviour
         levelTable = new Hashtable();
         upgradesTable = new Hashtable();
         tasksTable = new Hashtable();
+        weaponTable = new Hashtable();
 		
         loadingBarValue = 0.75f;
 
@@ -2195,9 +2196,7 @@ public class GlobalDataHandler : MonoBehaviour
                 System.DateTime latestTime = (System.DateTime)gameStateTable["CoconutWater02"];
 
                 span = latestTime.Subtract(olderTime);
-                // TimeSpan.Seconds is only the seconds part of the gap (0 to 59), not
-                // TotalSeconds.
-                if (span.Seconds <= 7)
+                if (span.TotalSeconds <= 7)
                     gameStateTable["Serve2CoconutWater7seconds"] = true;
             }
         }
@@ -2216,7 +2215,7 @@ public class GlobalDataHandler : MonoBehaviour
                 System.DateTime latestTime = (System.DateTime)gameStateTable["CoconutWater03"];
 
                 span = latestTime.Subtract(olderTime);
-                if (span.Seconds <= 7)
+                if (span.TotalSeconds <= 7)
                     gameStateTable["Serve3CoconutWater7seconds"] = true;
             }
         }
@@ -2270,7 +2269,7 @@ public class GlobalDataHandler : MonoBehaviour
             System.DateTime latestTime = (System.DateTime)gameStateTable["BunOmeletteTime04"];
 
             span = latestTime.Subtract(olderTime);
-            if (span.Seconds <= 6)
+            if (span.TotalSeconds <= 6)
                 gameStateTable["Served4BunOmelette6seconds"] = true;
         }
         saveGameState();
@@ -2411,7 +2410,7 @@ public class GlobalDataHandler : MonoBehaviour
             System.DateTime latestTime = (System.DateTime)gameStateTable["LobsterTime02"];
 
             span = latestTime.Subtract(olderTime);
-            if (span.Seconds <= 6)
+            if (span.TotalSeconds <= 6)
                 gameStateTable["Serve2Lobsters6Sconds"] = true;
         }
         saveGameState();
@@ -2441,7 +2440,7 @@ public class GlobalDataHandler : MonoBehaviour
             System.DateTime latestTime = (System.DateTime)gameStateTable["IceCreamTime02"];
 
             span = latestTime.Subtract(olderTime);
-            if (span.Seconds <= 7)
+            if (span.TotalSeconds <= 7)
                 gameStateTable["Serve2IceCream7Sconds"] = true;
         }
         saveGameState();
@@ -2470,7 +2469,7 @@ public class GlobalDataHandler : MonoBehaviour
             System.DateTime latestTime = (System.DateTime)gameStateTable["JuiceTime02"];
 
             span = latestTime.Subtract(olderTime);
-            if (span.Seconds <= 6)
+            if (span.TotalSeconds <= 6)
                 gameStateTable["Serve2Juice6Sconds"] = true;
         }
         saveGameState();
@@ -2507,7 +2506,7 @@ public class GlobalDataHandler : MonoBehaviour
             System.DateTime latestTime = (System.DateTime)gameStateTable["FishTime04"];
 
             span = latestTime.Subtract(olderTime);
-            if (span.Seconds <= 6)
+            if (span.TotalSeconds <= 6)
                 gameStateTable["Serve4Fish6Seconds"] = true;
         }
         saveGameState();
@@ -2552,14 +2551,14 @@ public class GlobalDataHandler : MonoBehaviour
             System.DateTime latestTime = (System.DateTime)gameStateTable["CustomersMoney05"];
 
             span = latestTime.Subtract(olderTime);
-            if (span.Seconds <= 5)
+            if (span.TotalSeconds <= 5)
                 gameStateTable["Collect5CustomersMoney5Seconds"] = true;
         }
         saveGameState();
     }
 
     /// <summary>
-    /// The two most recent serves must be at most 1 second apart, as read from TimeSpan.Seconds.
+    /// The two most recent serves must be at most 1 second apart.
     /// </summary>
     public void setSurvedClientTime(int num)
     {
@@ -2584,7 +2583,7 @@ public class GlobalDataHandler : MonoBehaviour
             System.DateTime latestTime = (System.DateTime)gameStateTable["ClientServingTime02"];
 
             span = latestTime.Subtract(olderTime);
-            if (span.Seconds <= 1)
+            if (span.TotalSeconds <= 1)
                 gameStateTable["Serve2Clients1Seconds"] = true;
         }
         saveGameState();
@@ -2693,7 +2692,7 @@ public class GlobalDataHandler : MonoBehaviour
                 System.DateTime latestTime = (System.DateTime)gameStateTable["CakeTime02"];
 
                 span = latestTime.Subtract(olderTime);
-                if (span.Seconds <= 10)
+                if (span.TotalSeconds <= 10)
                     gameStateTable["Serve2Cakes10Seconds"] = true;
             }
         }
@@ -2714,7 +2713,7 @@ public class GlobalDataHandler : MonoBehaviour
                 System.DateTime latestTime = (System.DateTime)gameStateTable["CakeTime04"];
 
                 span = latestTime.Subtract(olderTime);
-                if (span.Seconds <= 5)
+                if (span.TotalSeconds <= 5)
                     gameStateTable["Serve4Cakes5Seconds"] = true;
             }
         }
@@ -2753,7 +2752,7 @@ public class GlobalDataHandler : MonoBehaviour
                 System.DateTime latestTime = (System.DateTime)gameStateTable["ExpressosTime02"];
 
                 span = latestTime.Subtract(olderTime);
-                if (span.Seconds <= 1)
+                if (span.TotalSeconds <= 1)
                     gameStateTable["Serve2Expressos7Seconds"] = true;
             }
 
@@ -2797,7 +2796,7 @@ public class GlobalDataHandler : MonoBehaviour
             System.DateTime latestTime = (System.DateTime)gameStateTable["DoughnutTime05"];
 
             span = latestTime.Subtract(olderTime);
-            if (span.Seconds <= 8)
+            if (span.TotalSeconds <= 8)
                 gameStateTable["Serve5Doughnut8Seconds"] = true;
         }
         saveGameState();
@@ -2891,7 +2890,7 @@ public class GlobalDataHandler : MonoBehaviour
                 System.DateTime latestTime = (System.DateTime)gameStateTable["PizzaTime02"];
 
                 span = latestTime.Subtract(olderTime);
-                if (span.Seconds <= 5)
+                if (span.TotalSeconds <= 5)
                     gameStateTable["Serve2Pizzas5Seconds"] = true;
             }
         }
@@ -2911,7 +2910,7 @@ public class GlobalDataHandler : MonoBehaviour
                 System.DateTime latestTime = (System.DateTime)gameStateTable["PizzaTime04"];
 
                 span = latestTime.Subtract(olderTime);
-                if (span.Seconds <= 8)
+                if (span.TotalSeconds <= 8)
                     gameStateTable["Serve4Pizzas8Seconds"] = true;
             }
         }
@@ -2944,7 +2943,7 @@ public class GlobalDataHandler : MonoBehaviour
                 System.DateTime latestTime = (System.DateTime)gameStateTable["Juice_Time02"];
 
                 span = latestTime.Subtract(olderTime);
-                if (span.Seconds <= 5)
+                if (span.TotalSeconds <= 5)
                     gameStateTable["Serve2Juices5Seconds"] = true;
             }
         }
@@ -3042,7 +3041,7 @@ public class GlobalDataHandler : MonoBehaviour
                 System.DateTime latestTime = (System.DateTime)gameStateTable["IceCreamCaramel_Time02"];
 
                 span = latestTime.Subtract(olderTime);
-                if (span.Seconds <= 4)
+                if (span.TotalSeconds <= 4)
                     gameStateTable["Serve2Caramel4Seconds"] = true;
             }
         }
@@ -3063,7 +3062,7 @@ public class GlobalDataHandler : MonoBehaviour
                 System.DateTime latestTime = (System.DateTime)gameStateTable["IceCreamCaramel_Time04"];
 
                 span = latestTime.Subtract(olderTime);
-                if (span.Seconds <= 10)
+                if (span.TotalSeconds <= 10)
                     gameStateTable["Serve4Caramel10Seconds"] = true;
             }
         }
@@ -3107,7 +3106,7 @@ public class GlobalDataHandler : MonoBehaviour
                 System.DateTime latestTime = (System.DateTime)gameStateTable["IceCreamDates_Time04"];
 
                 span = latestTime.Subtract(olderTime);
-                if (span.Seconds <= 10)
+                if (span.TotalSeconds <= 10)
                     gameStateTable["Serve4Dates10Seconds"] = true;
             }
         }
@@ -3140,7 +3139,7 @@ public class GlobalDataHandler : MonoBehaviour
                 System.DateTime latestTime = (System.DateTime)gameStateTable["Tea_Time02"];
 
                 span = latestTime.Subtract(olderTime);
-                if (span.Seconds <= 7)
+                if (span.TotalSeconds <= 7)
                     gameStateTable["Serve2Tea7Seconds"] = true;
             }
         }
@@ -4403,24 +4402,24 @@ public class GlobalDataHandler : MonoBehaviour
 
     }
     /// <summary>
-    /// The gold reward for reaching level i+1. The list is shorter than the XP table, so the index
-    /// must stay within its 35 entries.
+    /// The gold reward for reaching level i+1. The list is shorter than the XP table, so levels past
+    /// its 35 entries get its last reward.
     /// </summary>
     public int XpUpdatesWithCoinRewards(int i)// 0 based Array
     {
         int[] TargetXp = new int[]{ 50, 50, 100, 200, 300, 400, 500, 500, 500, 500, 500, 500, 600, 1300, 1300, 1300 ,1400 , 1400 , 1500 ,
             1500 ,1500 , 1700 , 1800 , 1900 ,2100 , 2150, 2250 ,2300 , 2450 , 2500 ,2600 ,2700 , 2700 , 2700,2700 };
-        return TargetXp[i];
+        return TargetXp[Math.Min(i, TargetXp.Length - 1)];
 
     }
     /// <summary>
-    /// The gem reward for reaching level i+1. The index must stay within this list's 51 entries.
+    /// The gem reward for reaching level i+1. Levels past this list's 51 entries get its last reward.
     /// </summary>
     public int XpUpdatesWithGemRewards(int i)// 0 based Array
     {
         int[] TargetXp = new int[]{ 2, 2, 4, 4, 4, 4, 5, 5, 5, 5, 5, 5, 6, 6, 6, 6 ,7 , 7 , 7 ,
             7 , 7 , 8 , 8 , 8 , 8, 9, 9 , 10, 11 , 15, 16 ,16 , 18, 18 , 18, 19, 19 , 21, 21, 21 , 21 , 21, 25, 25, 25 , 25 , 27, 30, 30, 30, 30 };
-        return TargetXp[i];
+        return TargetXp[Math.Min(i, TargetXp.Length - 1)];
 
     }
 

@@ -64,6 +64,7 @@ public class GlobalGameController : PersistentSingleton<GlobalGameController>{
 		//write the persistent data to the file
 		GlobalDataHandler.instance.setCurrentEnergy(currentEnergy);
 		GlobalDataHandler.instance.setCurrentGold(currentGold);
+		GlobalDataHandler.instance.setCurrentMoney(currentMoney);
 		GlobalDataHandler.instance.setCurrentXP (currentXp);
 		GlobalDataHandler.instance.saveGameState();
 	}

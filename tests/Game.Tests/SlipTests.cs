@@ -405,5 +405,65 @@ namespace Game.Tests
 				game.NoExceptions();
 			}
 		}
+
+		// ---- Arena 2: a customer served one of two like drinks; the fish-with-sauce price ----
+
+		[Fact]
+		public void AServedJuiceTakesOneOfTwoFromTheOrderAndFishWithSauceChargesItsPlate()
+		{
+			using (var game = new GameRun())
+			{
+				game.StartToHub();
+				Returning(2, 2);
+				// Level 2's first customer wants a juice, a lobster and a second juice.
+				GameRun.Data.getLevelForKey("2-Arena02-2").Order01 = "25,1,25,0";
+				Play(2, 2);
+				Until(() => Wanting(LevelManagerScript.Orders02.JUICE) != null && Find("Kitchen/CupBlank0").GetComponent<SpriteRenderer>().sprite.name == "waterCupFill0", 20);
+				string customer = Wanting(LevelManagerScript.Orders02.JUICE);
+				Player.Drag("Kitchen/CupBlank0", customer);
+				Player.Wait(1);
+				Assert.Equal(new[] { LevelManagerScript.Orders02.LOBSTER, LevelManagerScript.Orders02.JUICE }, GameRun.Find(customer).GetComponent<CustomerScript>().myOrder02);
+				// Fish 10, sauce 3 and the plate 1, at level 0.
+				Assert.Equal(10 + 3 + 1, FoodManagerAssistance.currentGoldSpent02(LevelManagerScript.Orders02.FISH_SAUCE));
+				game.NoExceptions();
+			}
+		}
+
+		// ---- Hub: the reward of an XP level past the gold table's end ----
+
+		[Fact]
+		public void XpLevel36ShowsTheGoldTablesLastReward()
+		{
+			using (var game = new GameRun())
+			{
+				game.StartToHub();
+				PlayerPrefs.SetInt("TargetXpLevel", 36);
+				PlayerPrefs.SetInt("XpRewardRecived", 1);
+				game.Start();
+				Player.Wait(9);
+				Assert.Equal("2700", Text("DynamicUI/XPLevelUpGoldText"));
+				game.NoExceptions();
+			}
+		}
+
+		// ---- Saved state: money, weapons and a timed achievement ----
+
+		[Fact]
+		public void MoneyIsSavedAWeaponLookupFindsNoneAndServesAMinuteApartAreNotWithinSevenSeconds()
+		{
+			using (var game = new GameRun())
+			{
+				game.StartToHub();
+				new GameObject("GlobalGameController").AddComponent<GlobalGameController>().setMoney(40);
+				Assert.Equal(40, GameRun.Data.getCurrentMoney());
+				Assert.Null(GameRun.Data.getWeaponModelForKey("M24"));
+				// Two coconut waters served 61 seconds apart.
+				GameRun.Data.setCoconutWaterTime(1);
+				GameRun.Data.gameStateTable["CoconutWater01"] = System.DateTime.Now.AddSeconds(-61);
+				GameRun.Data.setCoconutWaterTime(2);
+				Assert.False(GameRun.Data.getcup2Time());
+				game.NoExceptions();
+			}
+		}
 	}
 }
